@@ -1,0 +1,84 @@
+using System;
+using UnityEngine;
+[Serializable]
+public class HouseHealthbar : MonoBehaviour
+{
+	public float health = default(float);
+	public float maxHealth = default(float);
+	public Material color1 = default(Material);
+	public Material color2 = default(Material);
+	public Material color3 = default(Material);
+	public Material color4 = default(Material);
+	
+	/// <summary>
+	/// Records starting health as maxHealth; titans have no bar.
+	/// </summary>
+	public virtual void Start()
+	{
+		maxHealth = ((House) transform.parent.GetComponent(typeof(House))).health;
+		if (((House) transform.parent.GetComponent(typeof(House))).titan)
+		{
+			UnityEngine.Object.Destroy(gameObject);
+		}
+	}
+	
+	public virtual void Update()
+	{
+		if (!((House) transform.parent.GetComponent(typeof(House))).titan)
+		{
+			health = ((House) transform.parent.GetComponent(typeof(House))).health;
+			float mod = health;
+			// Each 100 health is one layer; the bar shows the remainder, e.g. 250 gives width 0.5
+			// with the third colour.
+			while (mod > 100) {
+				mod -= 100;
+			}
+			float ratio = (mod / 100);
+			// Negative health shows an empty bar instead of a reversed one.
+			if ((ratio < 0))
+			{
+				ratio = 0;
+			}
+			float tempAssign0 = (1.25f * ratio);
+			Vector3 tempAssign3 = transform.localScale;
+			float tempAssign1;
+			Vector3 tempAssign4;
+			float tempAssign2;
+			tempAssign3.x = tempAssign2 = (tempAssign1 = tempAssign0);
+			Vector3 tempAssign5;
+			transform.localScale = tempAssign5 = tempAssign3;
+			// Shifts the bar left as it shrinks so its left edge stays fixed; at ratio 0 it sits
+			// at -0.625.
+			float tempAssign6 = ((0.625f * ratio) - 0.625f);
+			tempAssign4 = transform.localPosition;
+			float tempAssign7;
+			tempAssign4.x = tempAssign7 = tempAssign6;
+			Vector3 tempAssign8;
+			transform.localPosition = tempAssign8 = tempAssign4;
+			if (!(health > 100))
+			{
+				renderer.material = color1;
+			}
+			if (health <= 200 && health > 100)
+			{
+				renderer.material = color2;
+			}
+			if (health <= 300 && health > 200)
+			{
+				renderer.material = color3;
+			}
+			if (health > 300)
+			{
+				renderer.material = color4;
+			}
+		}
+	}
+	
+	public virtual void Main()
+	{
+		color1 = (Material) Resources.Load("healthbar1");
+		color2 = (Material) Resources.Load("healthbar2");
+		color3 = (Material) Resources.Load("healthbar3");
+		color4 = (Material) Resources.Load("healthbar4");
+	}
+}

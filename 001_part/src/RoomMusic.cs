@@ -1,0 +1,44 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class RoomMusic : MonoBehaviour
+{
+	[NonSerialized]
+	public static bool instance;
+
+	public virtual void Awake()
+	{
+		bool boolTrue = true;
+		// A copy that finds the flag already set destroys itself, so only the first music object
+		// persists across scene loads.
+		if (instance == boolTrue) {
+			UnityEngine.Object.Destroy(((Component) this).gameObject);
+		}
+		instance = true;
+		UnityEngine.Object.DontDestroyOnLoad(((Component) this).gameObject);
+	}
+
+	public virtual void Update()
+	{
+		// Music stops in "menu" and "secretBook". Clearing the flag lets the next copy survive.
+		if (Application.loadedLevelName == "menu" || Application.loadedLevelName == "secretBook") {
+			instance = false;
+			UnityEngine.Object.Destroy(((Component) this).gameObject);
+		}
+		// Volume rises from 0.25 in secret4 to 1 in secret1.
+		if (Application.loadedLevelName == "secret4") {
+			((Component) this).audio.volume = 0.25f;
+		}
+		if (Application.loadedLevelName == "secret3") {
+			((Component) this).audio.volume = 0.5f;
+		}
+		if (Application.loadedLevelName == "secret2") {
+			((Component) this).audio.volume = 0.75f;
+		}
+		if (Application.loadedLevelName == "secret1") {
+			((Component) this).audio.volume = 1;
+		}
+	}
+
+}

@@ -1,0 +1,85 @@
+using UnityEngine;
+
+public class ScriptCreator : MonoBehaviour {
+	
+	bool init;
+	
+	public string temp;
+	
+	public System.Collections.Generic.List<string> temp2;
+	public string rawString;
+	
+	public Chapter chapter;
+	
+	void Awake () {
+		
+	}
+	
+	void Start () {
+	chapter=default(Chapter);
+	}
+	
+	
+	void Update () {
+	// The chapter is built in the first Update rather than in Start, after rawString is set.
+	if (!init) {
+	chapter=GenerateScript(rawString);
+	PagePrinter p=gameObject.GetComponent("PagePrinter") as PagePrinter;
+	p.currChapter=chapter;
+	// Reads rawPages[1], which needs at least one "NEWPAGE: " marker in rawString or it throws.
+	temp=chapter.rawPages[1];
+	init=true;
+	}
+	
+	}
+	
+	public Chapter GenerateScript(string input) {
+	Chapter result= new Chapter();
+	// Page format: "NEWPAGE: <cg>.CG <bgm>.BGM" followed by one line per text line. The CG and BGM
+	// names load from Resources as "CG"+name and "BGM"+name.
+	string[] rawPages = input.Split(new string[] {"NEWPAGE: "}, System.StringSplitOptions.None);
+	//--Preset--
+	result.rawPages=rawPages;
+	result.pages=new System.Collections.Generic.List<Page>();
+	
+	
+     foreach (string rawPagesTemp in rawPages) {
+	 // Text before the first marker splits off as an empty string and is skipped.
+	 if (rawPagesTemp == string.Empty) { 
+	 continue;
+	 }
+	 Page temp= new Page();
+//Get CG & BGM
+	string tempA = rawPagesTemp.Split(new string[] {".CG "}, System.StringSplitOptions.None)[0];
+	string tempB;
+	string tempC = rawPagesTemp.Split(new string[] {".CG "}, System.StringSplitOptions.None)[1];
+	temp.cg = (Texture2D) Resources.Load("CG" + tempA, typeof(Texture2D));
+	
+	tempB = tempC.Split(new string[] {".BGM"}, System.StringSplitOptions.None)[0];
+	Debug.Log(tempB);
+	tempC = tempC.Split(new string[] {".BGM"}, System.StringSplitOptions.None)[1];
+	temp.bgm = (AudioClip) Resources.Load("BGM" + tempB, typeof(AudioClip));
+	//Get Lines
+	
+	
+	string[] lineTemp = tempC.Split(new string[] {"\r\n", "\n"}, System.StringSplitOptions.None);
+	temp.lines=new System.Collections.Generic.List<string>();
+	// Blank lines are dropped, so they never become empty text lines.
+	foreach (string loadingTemp in lineTemp) {
+			if (loadingTemp != string.Empty) {
+			temp.lines.Add(loadingTemp);
+			}
+		}
+	 
+	 
+	 temp2=temp.lines;
+	 
+	 //End
+	 result.pages.Add(temp);
+	 }
+	
+	
+	
+	return result;
+	}
+}
