@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Button : MonoBehaviour
+{
+	public bool disabled;
+}

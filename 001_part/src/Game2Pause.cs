@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Game2Pause : MonoBehaviour
+{
+	public static bool paused;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Game2Var : MonoBehaviour
+{
+	public static GameObject textInteract;
+}
