@@ -46,6 +46,7 @@ public class EquipSelect : MonoBehaviour
         for (int i = 0; i < 18; i++) {
         	EquipSelectButton k = (EquipSelectButton) buttons[i].GetComponent(typeof(EquipSelectButton));
         	k.upgrade = upgradesList[i];
+        	k.upgradeScript = upgradeScript;
         }
 		
 		
