@@ -93,6 +93,16 @@ public static class Build
 	}
 
 	/// <summary>
+	/// The TESTINIT of a scene that needs the save object; false when there is no save yet. Started directly, such a
+	/// scene holds only its TESTINIT, which goes to Init, and Init brings the scene back whole.
+	/// </summary>
+	public static bool Testinit()
+	{
+		New("TESTINIT").With<TESTINIT>();
+		return GameObject.Find("Game 1 Save") != null;
+	}
+
+	/// <summary>
 	/// The scene's main camera: tagged MainCamera, with an AudioSource.
 	/// </summary>
 	public static GameObject MainCamera(float x = 0, float y = 0, float z = -10, string name = "Main Camera")

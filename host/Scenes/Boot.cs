@@ -22,6 +22,12 @@ public static partial class Scenes
 		New("Game 1 Save").With<Game1SaveData>();
 	}
 
+	/// <summary>
+	/// The popup text of Game 1, the results and the shop.
+	/// </summary>
+	[Prefab("Text Popup")]
+	static GameObject TextPopup() { return New("Text Popup").Text(); }
+
 	[Art]
 	static void UpgradeArt()
 	{

@@ -11,7 +11,7 @@ public static partial class Scenes
 	[Scene("equip")]
 	static void Equip()
 	{
-		New("TESTINIT").With<TESTINIT>();
+		if (!Testinit()) return;
 		MainCamera();
 		New("Click").Sound();
 		New("Hover").Sound();

@@ -10,7 +10,7 @@ public static partial class Scenes
 	[Scene("gameOver")]
 	static void GameOver()
 	{
-		New("TESTINIT").With<TESTINIT>();
+		if (!Testinit()) return;
 		MainCamera();
 		GameObject sound = New("Sound").Sound();
 		GameObject tut = New("Tutorial", 0, 0, -1).Look().Off();
@@ -30,9 +30,6 @@ public static partial class Scenes
 
 		New("Exit", -6, -4).Box().Text("MENU").With<ExitButton>(e => { e.level = "menu"; e.menu = true; });
 	}
-
-	[Prefab("Text Popup")]
-	static GameObject TextPopup() { return New("Text Popup").Text(); }
 
 	[Prefab("Graph Blip")]
 	static GameObject GraphBlip() { return New("Graph Blip").Look(); }

@@ -6,9 +6,7 @@ public static partial class Scenes
 	[Scene("shop")]
 	static void Shop()
 	{
-		New("TESTINIT").With<TESTINIT>();
-		// Started directly, only TESTINIT: the scripts read the save at Start, and TESTINIT brings the scene back after Init.
-		if (GameObject.Find("Game 1 Save") == null) return;
+		if (!Testinit()) return;
 		MainCamera().With<Bloom>().With<ScreenOverlay>().With<ShopCamFX>();
 		foreach (string name in new[] { "Text Name", "Text Level", "Text Blurb", "Text Gold", "Text Cost", "Text Stock" }) New(name, 0, -3).Text();
 		GameObject control = New("Shop Controller").Sound();
@@ -26,11 +24,5 @@ public static partial class Scenes
 		New("Carrot Ball", -6, -4).Look().Box().Sound().With<Carrot>(c => c.ball = true);
 		New("Carrot", 6, -4).Look().Box().With<Carrot>();
 		New("Exit Button", 6, 4).Look().Box().With<ExitButton>(e => { e.level = "menu"; e.menu = true; });
-	}
-
-	[Prefab("Text Popup")]
-	static GameObject TextPopup()
-	{
-		return New("Text Popup").Text();
 	}
 }
