@@ -142,7 +142,7 @@ public static class Host
 	}
 
 	/// <summary>
-	/// Puts the mouse on the object: the centre of its GUI rect, or its screen point through the main camera.
+	/// Puts the mouse on the object: the centre of its GUI rect, or its screen point through the first camera that sees it.
 	/// </summary>
 	static bool Point(string path)
 	{
@@ -152,9 +152,11 @@ public static class Host
 		if (gui != null) {
 			Rect r = gui.ScreenRect;
 			Input.mousePosition = new Vector3(r.x + r.width / 2, r.y + r.height / 2, 0);
-		} else if (Camera.main != null) {
+		} else {
 			Collider c = go.GetComponent<Collider>();
-			Input.mousePosition = Camera.main.WorldToScreenPoint(c != null ? go.transform.TransformPoint(c.center) : go.transform.position);
+			Vector3 w = c != null ? go.transform.TransformPoint(c.center) : go.transform.position;
+			Camera cam = Engine.MouseCameras().Find(k => { float z = k.WorldToScreenPoint(w).z; return z > 0 && z <= k.farClipPlane; });
+			if (cam != null) Input.mousePosition = cam.WorldToScreenPoint(w);
 		}
 		Frame();
 		return true;

@@ -110,7 +110,7 @@ namespace UnityEngine
 	/// </summary>
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60;
+		public float fieldOfView = 60, depth, farClipPlane = 1000;
 		public int pixelWidth { get { return Screen.width; } }
 		public int pixelHeight { get { return Screen.height; } }
 

@@ -369,7 +369,7 @@ namespace UnityEngine
 		// ---- mouse ----
 
 		/// <summary>
-		/// For the start: the GUI texture under a screen point, topmost first, else the nearest collider on the main camera's ray.
+		/// For the start: the GUI texture under a screen point, topmost first, else the nearest collider on a camera's ray.
 		/// </summary>
 		public static GameObject ObjectAt(Vector3 point)
 		{
@@ -381,10 +381,21 @@ namespace UnityEngine
 						if (g != null && g.isEnabled && g.HitTest(point) && (top == null || go.transform.position.z > top.transform.position.z)) top = g;
 					}
 			if (top != null) return top.owner;
-			Camera cam = Camera.main;
 			RaycastHit hit;
-			if (cam != null && Physics.Raycast(cam.ScreenPointToRay(point), out hit)) return hit.collider.owner;
+			foreach (Camera cam in MouseCameras())
+				if (Physics.Raycast(cam.ScreenPointToRay(point), out hit, cam.farClipPlane)) return hit.collider.owner;
 			return null;
+		}
+
+		/// <summary>
+		/// The cameras whose rays take mouse events, highest depth first, the main camera first among equals.
+		/// </summary>
+		public static List<Camera> MouseCameras()
+		{
+			Camera main = Camera.main;
+			List<Camera> live = cameras.FindAll(c => !c.dead && c.isEnabled && c.owner.inScene && c.owner.activeInHierarchy);
+			live.Sort((a, b) => a.depth != b.depth ? b.depth.CompareTo(a.depth) : (b == main).CompareTo(a == main));
+			return live;
 		}
 
 		static bool Live(GameObject go) { return go != null && go.activeInHierarchy; }
