@@ -41,8 +41,8 @@ public static partial class Scenes
 	[Scene("menu")]
 	static void MenuScene()
 	{
+		if (!Testinit()) return;
 		GameObject camera = MainCamera(0, 3, -10).With<CameraFade>();
-		New("TESTINIT").With<TESTINIT>();
 		string[] levels = { "PLAY", "SHOP", "EQUIP", "QUIT", "???" };
 		GameObject[] buttons = new GameObject[levels.Length];
 		for (int i = 0; i < levels.Length; i++) {
