@@ -46,13 +46,13 @@ public class ExitButton : MonoBehaviour
     public void Press() {
         // Quits unless a level was visited and its name is set, in which case it hands that level
         // to the screenout controller.
-        if (!Game1SaveData.beenToIC || Game1SaveData.currLevelIC == null || Game1SaveData.currLevelIC == string.Empty) {
+        if (!Game1SaveData.beenToIC || Game1SaveData.currLevel == null || Game1SaveData.currLevel == string.Empty) {
       		Application.Quit();
             Screen.fullScreen = false; // fixes bug where if you quit straight from full-screen, it doesn't automatically exit
     	} else {
             Screen.lockCursor = true;
-            Debug.Log(Game1SaveData.currLevelIC);
-            GameObject.Find("Global Controller Screenout").SendMessage("Screenout", Game1SaveData.currLevelIC);
+            Debug.Log(Game1SaveData.currLevel);
+            GameObject.Find("Global Controller Screenout").SendMessage("Screenout", Game1SaveData.currLevel);
      	}
     }
 }

@@ -53,13 +53,13 @@ public class MenuButtons : MonoBehaviour
     	if (level == "EQUIP")	Application.LoadLevel("equip");
     	if (level == "QUIT")  {
 			// Same quit rule as ExitButton.Press: quit only when no visited level name is stored.
-			if (!Game1SaveData.beenToIC || Game1SaveData.currLevelIC == null || Game1SaveData.currLevelIC == string.Empty) {
+			if (!Game1SaveData.beenToIC || Game1SaveData.currLevel == null || Game1SaveData.currLevel == string.Empty) {
 		  		Application.Quit();
 		        Screen.fullScreen = false; // fixes bug where if you quit straight from full-screen, it doesn't automatically exit
 			} else {
 		        Screen.lockCursor = true;
-		        Debug.Log(Game1SaveData.currLevelIC);
-		        GameObject.Find("Global Controller Screenout").SendMessage("Screenout", Game1SaveData.currLevelIC);
+		        Debug.Log(Game1SaveData.currLevel);
+		        GameObject.Find("Global Controller Screenout").SendMessage("Screenout", Game1SaveData.currLevel);
 			}
 		}
     	
