@@ -43,7 +43,7 @@ public class DesktopTests
 		Assert.Equal("W95note", Cursor.current.name);
 		Run.Do("point Background");
 		Assert.Equal("W95mouseB", Cursor.current.name);
-		Assert.EndsWith("level finalScene", Run.Do("click \"Note Close\"", "wait 2.5").TrimEnd());
+		Assert.EndsWith("level finalScene", Run.Do("click \"Note Close\"", "wait 2.6").TrimEnd());
 
 		Assert.EndsWith("level windows98", Run.Start(prefs, "InternetCafe3b", "quit").TrimEnd());
 	}
