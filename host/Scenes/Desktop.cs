@@ -10,7 +10,7 @@ public static partial class Scenes
 	[Scene("windows98")]
 	static void Windows98()
 	{
-		New("TESTINIT").With<TESTINIT>();
+		if (!Testinit()) return;
 		MainCamera().With<Win95Mouse>();
 		New("Global Controller Screenout").With<GlobalController>();
 
