@@ -105,10 +105,13 @@ public static class Host
 			case "key": Input.SetKey(a[1], true); Frame(); Input.SetKey(a[1], false); break;
 			case "axis": Input.SetAxis(a[1], Num(a[2])); break;
 			case "scroll": Input.SetAxis("Mouse ScrollWheel", Num(a[1])); Frame(); Input.SetAxis("Mouse ScrollWheel", 0); break;
-			case "move": {
+			case "move":
+			case "turn": {
 				GameObject go = Engine.FindAny(a[1]);
+				Vector3 v = new Vector3(Num(a[2]), Num(a[3]), Num(a[4]));
 				if (go == null) output.WriteLine("no " + a[1]);
-				else go.transform.position = new Vector3(Num(a[2]), Num(a[3]), Num(a[4]));
+				else if (a[0] == "move") go.transform.position = v;
+				else go.transform.eulerAngles = v;
 				break;
 			}
 			case "show": Show(a[1], a.Count > 2 ? a[2] : null); break;
