@@ -55,7 +55,7 @@ public static partial class Scenes
 		GameObject back = New("Last Note Back");
 		New("Last Note", -20, 1.5f, 2.5f).Box(1, 1, 0.1f).Look().Sound().With<lastNote>(n => { n.back = back; n.player = player; });
 
-		// The mirror is dragged along z, away from the end line at -54.3
+		// The mirror is dragged along z toward its end line at -54.3
 		GameObject barriers = New("Barriers", 20, 0, -20), endBarrier = New("End Barrier", 20, 0, -56);
 		GameObject drag = New("Mirror Drag").Sound(), stop = New("Mirror Stop").Sound();
 		GameObject mirror = New("Mirror", 20, 1, -10).Box(1.5f, 2, 0.2f).Look().With<mirrorHandle>(m => {
