@@ -105,13 +105,10 @@ public static class Host
 			case "key": Input.SetKey(a[1], true); Frame(); Input.SetKey(a[1], false); break;
 			case "axis": Input.SetAxis(a[1], Num(a[2])); break;
 			case "scroll": Input.SetAxis("Mouse ScrollWheel", Num(a[1])); Frame(); Input.SetAxis("Mouse ScrollWheel", 0); break;
-			case "move":
-			case "turn": {
+			case "move": {
 				GameObject go = Engine.FindAny(a[1]);
-				Vector3 v = new Vector3(Num(a[2]), Num(a[3]), Num(a[4]));
 				if (go == null) output.WriteLine("no " + a[1]);
-				else if (a[0] == "move") go.transform.position = v;
-				else go.transform.eulerAngles = v;
+				else go.transform.position = new Vector3(Num(a[2]), Num(a[3]), Num(a[4]));
 				break;
 			}
 			case "show": Show(a[1], a.Count > 2 ? a[2] : null); break;

@@ -25,9 +25,9 @@ public class ClassroomTests
 		Assert.Equal(Color.red, Run.Get<Renderer>("Test Cube 1").material.color);
 
 		// From inside, a click on the closed door opens it
-		Run.Do("turn Player 0 180 0", "wait 0.1", "click \"Door 7\"");
+		Run.Do("axis \"Mouse X\" 51.4286", "wait 0.016", "axis \"Mouse X\" 0", "wait 0.1", "click \"Door 7\"");
 		Assert.True(Door(7).open);
-		Run.Do("move Player -3 1 5", "wait 0.1", "turn Player 0 0 0");
+		Run.Do("move Player -3 1 5", "wait 0.1", "axis \"Mouse X\" 51.4286", "wait 0.016", "axis \"Mouse X\" 0");
 		Assert.False(Game.inRoom2);
 
 		Run.Do("move Player 0 1 2", "wait 0.1", "click \"Door 8\"", "move Player 0 1 6.5", "wait 0.1", "move Player 0 1 5", "wait 0.1");

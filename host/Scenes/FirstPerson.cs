@@ -103,13 +103,15 @@ public static partial class Scenes
 	}
 
 	/// <summary>
-	/// Reached by a screen-out: the player is locked out for its first 10 s.
+	/// Reached by a screen-out: the player is locked out for its first 10 s while the cutscene camera flies to the
+	/// player's camera.
 	/// </summary>
 	[Scene("InternetCafe4")]
 	static void InternetCafe4()
 	{
 		FirstPersonPlayer(0, 1, 0);
 		New("Screen Out Lockout").With<GameScreemOutC>(c => c.speed = 1);
+		New("Cutscene Camera", 2, 4, -1.5f).With<Camera>().With<DepthOfFieldScatter>(d => d.focalLength = 2).With<GameScreenOut>();
 	}
 
 	/// <summary>

@@ -67,17 +67,6 @@ public static partial class Scenes
 	}
 
 	/// <summary>
-	/// The cutscene camera that GameScreenOut flies to the player's camera.
-	/// </summary>
-	[Scene("hub")]
-	static void Hub()
-	{
-		GameObject player = New("Player").Tagged("Player");
-		New("Camera", 0, 1.6f, 0, player).Tagged("MainCamera").With<Camera>().Sound().With<DepthOfFieldScatter>();
-		New("Cutscene Camera", 2, 4, -1.5f).With<Camera>().With<DepthOfFieldScatter>(d => d.focalLength = 2).With<GameScreenOut>();
-	}
-
-	/// <summary>
 	/// TransitMovie plays its movie, hides the picture, and fades to VN1 (first) or nextVN.
 	/// </summary>
 	static void TransitionScene(bool first)
