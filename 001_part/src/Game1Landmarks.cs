@@ -19,7 +19,7 @@ public class Game1Landmarks : MonoBehaviour
 		if (currLandmark < 6)
 		{
 			// Advances at most one milestone per frame.
-			if (Game1Var.distanceTravelled > landmarks[currLandmark]) currLandmark++;
+			if (Game1Var.distanceTravelled > landmarks[currLandmark]) { PopUp(); currLandmark++; }
 		}
 	}
 

@@ -17,7 +17,7 @@ public class GarbageDestroyer : MonoBehaviour
 	public virtual void OnCollisionEnter(Collision collision)
 	{
 		// Rabbits go back to their pool for reuse; everything else is destroyed.
-		if (collision.gameObject.tag == "rabbit") PoolManager.Pools["RabbitPool"].Despawn(collision.transform);
+		if (collision.gameObject.tag == "Rabbit") PoolManager.Pools["RabbitPool"].Despawn(collision.transform);
 		else Destroy(collision.gameObject);
 	}
 	

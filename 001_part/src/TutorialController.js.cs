@@ -98,6 +98,12 @@ public class TutorialController : MonoBehaviour {
 				}
 			}
 		}
+		// A click closes the hint panel that shows and resumes the run.
+		if (Input.GetMouseButtonDown (0) && (titan.active || hazard.active || powerup.active || activeOb.active)) {
+			titan.active = hazard.active = powerup.active = activeOb.active = false;
+			inTut = false;
+			Resume ();
+		}
 		if (resuming) {
 			// This restores normal speed, audio and saturation once, on the first frame that
 			// resuming is true. Later frames see timeScale 1 and skip it.
@@ -210,6 +216,7 @@ public class TutorialController : MonoBehaviour {
 		// The z offset of -9 puts the cursor in front of the target toward the camera.
 		cursor.transform.position = pos.position + new Vector3 (0, 0, - 9);
 		titan.active = true;
+		Game1SaveData.tutTitan = true;
 	}
 
 	public void HazardTut (Transform pos) {
@@ -217,6 +224,7 @@ public class TutorialController : MonoBehaviour {
 		Pause ();
 		cursor.transform.position = pos.position + new Vector3 (0, 0, - 9);
 		hazard.active = true;
+		Game1SaveData.tutHazard = true;
 	}
 
 	public void PowerupTut (Transform pos) {
@@ -224,6 +232,7 @@ public class TutorialController : MonoBehaviour {
 		Pause ();
 		cursor.transform.position = pos.position + new Vector3 (0, 0, - 9);
 		powerup.active = true;
+		Game1SaveData.tutPowerup = true;
 	}
 
 	public void ActiveTut () {
@@ -232,6 +241,7 @@ public class TutorialController : MonoBehaviour {
 		// Moves the cursor far out of view, because the active hint has no world target.
 		cursor.transform.position = new Vector3 (100, 100, 100);
 		activeOb.active = true;
+		Game1SaveData.tutActive = true;
 	}
 
 	public void PauseMenu () {

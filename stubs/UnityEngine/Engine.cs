@@ -121,6 +121,7 @@ namespace UnityEngine
 		static void AwakenAll(GameObject o)
 		{
 			foreach (Component c in o.components.ToArray()) if (c is MonoBehaviour && !c.dead) Awaken((MonoBehaviour)c);
+			foreach (ParticleSystem p in o.GetComponents(typeof(ParticleSystem))) if (p.playOnAwake) p.Play();
 		}
 
 		static void RunStarts()
