@@ -9,8 +9,7 @@ public static partial class Scenes
 	[Scene("game")]
 	static void Game()
 	{
-		New("TESTINIT").With<TESTINIT>();
-		if (GameObject.Find("Game 1 Save") == null) return; // TESTINIT fetches the save first; the scene comes back
+		if (!Testinit()) return;
 
 		GameObject cam = MainCamera(0, 0, -30).With<CameraMove>(m => CameraMove.camVelocity = 1)
 			.With<CameraFX>().With<CameraFade>().With<Bloom>().With<ColorCorrectionCurves>();
@@ -143,7 +142,6 @@ public static partial class Scenes
 	[Prefab("Titan Viril")] static GameObject TitanViril() { return New("Titan Viril").Look(); }
 	[Prefab("Titan Rush")] static GameObject TitanRush() { return New("Titan Rush").Look(); }
 	[Prefab("Text Money")] static GameObject TextMoney() { return New("Text Money").Text(); }
-	[Prefab("Text Popup")] static GameObject TextPopup() { return New("Text Popup").Text(); }
 	[Prefab("Text Deja")] static GameObject TextDeja() { return New("Text Deja").Text("x2!"); }
 
 	[Art]
