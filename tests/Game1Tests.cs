@@ -131,7 +131,8 @@ public class Game1Tests
 		Assert.All(inside, r => Assert.Equal(hazard.slow, r.speedCC, 3));
 		Assert.All(inside, r => Assert.Equal(10 * Game1Stats.modHealth - hazard.damage / 0.02f / 2, r.health, 2));
 		Run.Do("wait 4");
-		foreach (Transform r in Engine.FindAny("RabbitPool").transform) Assert.Equal(1, r.GetComponent<Rabbit>().speedCC);
+		Transform pool = Engine.FindAny("RabbitPool").transform;
+		for (int i = 0; i < pool.childCount; i++) Assert.Equal(1, pool.GetChild(i).GetComponent<Rabbit>().speedCC);
 
 		// A rabbit running past the next goal breaches it.
 		Assert.Equal("50m", Run.Get<TextMesh>("Goal Next/Text Breach").text);

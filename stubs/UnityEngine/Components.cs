@@ -33,7 +33,6 @@ namespace UnityEngine
 		Material[] mats = new Material[0];
 		bool owned;
 		public bool enabled { get { return isEnabled; } set { isEnabled = value; } }
-		public Material sharedMaterial { get { return mats.Length > 0 ? mats[0] : null; } set { material = value; } }
 		public Material material
 		{
 			get { return materials[0]; }
@@ -87,7 +86,6 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1, pitch = 1, time;
-		public bool loop, playOnAwake = true;
 		public bool isPlaying;
 		public void Play() { isPlaying = true; time = 0; }
 		public void Pause() { isPlaying = false; }
@@ -102,7 +100,6 @@ namespace UnityEngine
 	public class Light : Behaviour
 	{
 		public float intensity = 1;
-		public Color color = Color.white;
 	}
 
 	/// <summary>

@@ -535,7 +535,7 @@ namespace UnityEngine
 
 		static GameObject CopyTree(GameObject src, Transform parent, Dictionary<object, object> map, List<KeyValuePair<Component, Component>> pairs)
 		{
-			GameObject go = new GameObject(src.name) { tag = src.tag, layer = src.layer };
+			GameObject go = new GameObject(src.name) { tag = src.tag };
 			go.activeFlag = src.activeFlag;
 			map[src] = go;
 			map[src.transform] = go.transform;
