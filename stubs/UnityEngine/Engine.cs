@@ -370,9 +370,9 @@ namespace UnityEngine
 		// ---- mouse ----
 
 		/// <summary>
-		/// For the start: the GUI texture under a screen point, topmost first, else the nearest collider on a camera's ray.
+		/// The GUI texture under a screen point, topmost first, else the nearest collider on a camera's ray.
 		/// </summary>
-		public static GameObject ObjectAt(Vector3 point)
+		static GameObject ObjectAt(Vector3 point)
 		{
 			GUITexture top = null;
 			foreach (GameObject go in objects)
