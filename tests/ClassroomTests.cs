@@ -64,5 +64,14 @@ public class ClassroomTests
 		Assert.Equal(new[] { 1, 2, 1, 2, 0, 2, 2, 0, 0 }, Game.board);
 		Assert.True(Door(7).locked);
 		Assert.Equal(Color.red, Run.Get<Renderer>("Test Cube 7").material.color);
+
+		// A claim through a cube is no walk-in: a corridor door still opens
+		Assert.False(Game.inRoom2);
+		Run.Do("move Player 0 1 2", "wait 0.1", "click \"Door 8\"");
+		Assert.True(Door(8).open);
+
+		// After q the corridor alone answers the keys
+		Run.Do("key q", "key 2");
+		Assert.Equal(Run.Get<Transform>("Corridor Pos 2").position, Run.Get<Transform>("Corridor").position);
 	}
 }

@@ -45,8 +45,11 @@ public class TicTacToe : MonoBehaviour {
 		int room = currRoom != null ? ((TestCube) currRoom.GetComponent(typeof(TestCube))).roomNum : currScript.roomNum;
 		ClassroomDoor door = (ClassroomDoor) doorLock.doorList[room-1].GetComponent(typeof(ClassroomDoor));
 		
-		inRoom2 = true;
-		door.CloseBehind();
+		// A claim through a cube is not a walk into the classroom
+		if(currRoom == null){
+			inRoom2 = true;
+			door.CloseBehind();
+		}
 		if(board[room-1] != 0)
 			return;
 		board[room-1] = 1;

@@ -39,7 +39,7 @@ public static partial class Scenes
 			corridorPos[i] = New("Corridor Pos " + (i + 1), p.x, p.y, p.z).Turned(0, -turn[i], 0);
 		}
 		corridor.With<CorridorTransport>(t => { t.posList = corridorPos; t.classroom = classroom; });
-		teleporter.With<TeleporterTest>(t => { t.corridor = corridor; t.doors = doors; t.room = classroom; t.player = player; });
+		teleporter.With<TeleporterTest>(t => { t.corridor = corridor; t.doors = doors; t.room = classroom; t.player = player; t.enabled = false; });
 
 		GameObject lights = New("Classroom Lights").Off();
 		lights.With<CRLights>(l => {
