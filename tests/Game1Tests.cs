@@ -19,7 +19,7 @@ public class Game1Tests
 	[Fact]
 	public void ASendWearsTheTargetDownInvadesItForGoldAndARunWithoutRabbitsEnds()
 	{
-		Run.Start(Run.NewPrefs(), "game", "wait 0.5");
+		Run.Start(Run.NewPrefs(), "game", "wait 0.5", "move Powerup 20 20 0");
 		House end = Run.Get<House>("End House");
 		end.health = 60;
 		SendTo("End House");
@@ -142,6 +142,14 @@ public class Game1Tests
 		Run.Do("wait 12");
 		Assert.True(Game1SaveData.breached);
 		Assert.Contains("50m\nBREACHED!", Texts("Text Popup(Clone)"));
+
+		// The goal turned the collider off of the rabbit that crossed it; spawned again, it is whole.
+		Rabbit spent = Enumerable.Range(0, pool.childCount).Select(i => pool.GetChild(i).GetComponent<Rabbit>()).First(r => !r.collider.enabled);
+		Run.Get<House>("Start House").populationFloat = 300;
+		Run.Do("move \"Start House\" 0 20 0", "wait 0.05");
+		SendTo("End House");
+		Assert.True(spent.gameObject.activeSelf);
+		Assert.True(spent.collider.enabled);
 
 		// The milestones pop as the camera passes them.
 		Run.Do("move \"Main Camera\" 0 26 -30", "wait 0.05", "move \"Main Camera\" 0 51 -30", "wait 0.05");

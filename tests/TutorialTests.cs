@@ -40,6 +40,14 @@ public class TutorialTests
 		Assert.True(tut.introTut);
 		Assert.False(Engine.FindAny("Tutorial Cursor").activeSelf);
 
+		// The powerup within reach sideways is found at the first search, at 5 s; its hint points at it until a click.
+		Run.Do("wait 5");
+		Assert.Equal(0, Time.timeScale);
+		Assert.True(Engine.FindAny("Main Camera/Tut Powerup").activeSelf);
+		Assert.Equal(new Vector3(-4, 20, -9), Engine.FindAny("Tutorial Cursor").transform.position);
+		Run.Do("down", "up");
+		Assert.False(Engine.FindAny("Main Camera/Tut Powerup").activeSelf);
+
 		// A titan near the screen pauses the run on its hint; a click closes it, and no hint shows for 4 s.
 		Run.Do("move Titan 8 8 0", "wait 5");
 		Assert.Equal(0, Time.timeScale);

@@ -7,7 +7,7 @@ using UnityEngine;
 public class CameraMove : MonoBehaviour
 {
 	[System.NonSerialized]
-	public static float camVelocity;
+	public static float camVelocity = 1;
 
 	public void Update()
 	{

@@ -49,6 +49,8 @@ public class Rabbit : MonoBehaviour
 	public void OnSpawned()
 	{
 		health = healthBase * Game1Stats.modHealth;
+		speedCC = 1;
+		collider.enabled = true;
 		Game1Var.externalPop++;
 	}
 

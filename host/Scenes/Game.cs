@@ -11,7 +11,7 @@ public static partial class Scenes
 	{
 		if (!Testinit()) return;
 
-		GameObject cam = MainCamera(0, 0, -30).With<CameraMove>(m => CameraMove.camVelocity = 1)
+		GameObject cam = MainCamera(0, 0, -30).With<CameraMove>()
 			.With<CameraFX>().With<CameraFade>().With<Bloom>().With<ColorCorrectionCurves>();
 		GameObject sounds = New("Sounds", 0, 0, 0, cam);
 		foreach (string s in new[] { "Applause", "Cheer", "Timewalk", "Dejavu" }) New(s, 0, 0, 0, sounds).Sound();
@@ -64,6 +64,7 @@ public static partial class Scenes
 		GameObject start = HouseParts(New("Start House", 0, -4, 0), h => { h.unique = true; h.population = 20; });
 		GameObject end = HouseParts(New("End House", 0, 2, 0));
 		HouseParts(New("Titan", 8, 40, 0), h => h.titan = true);
+		New("Powerup", -4, 20, 0).Tagged("Powerup").Look();
 		GoalLine("Goal Next", false).With<BreachText>(b => b.other = New("Text Breach", -20, 1, 0, b.gameObject).Text());
 		GoalLine("Goal Record", true);
 
