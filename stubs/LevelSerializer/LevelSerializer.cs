@@ -9,7 +9,7 @@ using UnityEngine;
 
 public static class LevelSerializer
 {
-	enum Tag : byte { Null, Bool, Int, Float, Double, String, Enum, Ref, Array, List, Class, Struct }
+	enum Tag : byte { Null, Bool, Int, String, Ref, Array, List, Class }
 
 	public static byte[] SaveObjectTree(GameObject rootOfTree)
 	{
@@ -33,27 +33,18 @@ public static class LevelSerializer
 	}
 
 	/// <summary>
-	/// Puts the saved values onto the object of the saved name (or a new one), adding missing scripts and children.
+	/// Puts the saved values onto the object of the saved name and its children, adding missing scripts.
 	/// </summary>
 	public static GameObject LoadObjectTree(byte[] data)
 	{
 		BinaryReader r = new BinaryReader(new MemoryStream(data));
 		Dictionary<int, object> refs = new Dictionary<int, object>();
 		string rootName = r.ReadString();
-		GameObject root = GameObject.Find(rootName) ?? new GameObject(rootName);
+		GameObject root = GameObject.Find(rootName);
 		int count = r.ReadInt32();
 		for (int i = 0; i < count; i++) {
 			string path = r.ReadString();
-			Transform node = root.transform;
-			if (path != "")
-				foreach (string part in path.Split('/')) {
-					Transform next = node.Find(part);
-					if (next == null) {
-						next = new GameObject(part).transform;
-						next.parent = node;
-					}
-					node = next;
-				}
+			Transform node = path == "" ? root.transform : root.transform.Find(path);
 			int scripts = r.ReadInt32();
 			for (int j = 0; j < scripts; j++) {
 				Type type = FindType(r.ReadString());
@@ -85,9 +76,9 @@ public static class LevelSerializer
 	{
 		if (t.IsArray) return Saved(t.GetElementType());
 		if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Saved(t.GetGenericArguments()[0]);
-		if (t.IsPrimitive || t.IsEnum || t == typeof(string)) return true;
+		if (t == typeof(bool) || t == typeof(int) || t == typeof(string)) return true;
 		if (typeof(UnityEngine.Object).IsAssignableFrom(t)) return false;
-		return t.IsValueType || t.IsDefined(typeof(SerializableAttribute), false);
+		return !t.IsValueType && t.IsDefined(typeof(SerializableAttribute), false);
 	}
 
 	static void WriteFields(BinaryWriter w, object o, Dictionary<object, int> ids)
@@ -106,11 +97,7 @@ public static class LevelSerializer
 		Type t = v.GetType();
 		if (v is bool) { w.Write((byte)Tag.Bool); w.Write((bool)v); return; }
 		if (v is int) { w.Write((byte)Tag.Int); w.Write((int)v); return; }
-		if (v is float) { w.Write((byte)Tag.Float); w.Write((float)v); return; }
-		if (v is double) { w.Write((byte)Tag.Double); w.Write((double)v); return; }
 		if (v is string) { w.Write((byte)Tag.String); w.Write((string)v); return; }
-		if (t.IsEnum) { w.Write((byte)Tag.Enum); w.Write(t.FullName); w.Write(Convert.ToInt64(v)); return; }
-		if (t.IsValueType) { w.Write((byte)Tag.Struct); w.Write(t.FullName); WriteFields(w, v, ids); return; }
 		int id;
 		if (ids.TryGetValue(v, out id)) { w.Write((byte)Tag.Ref); w.Write(id); return; }
 		ids[v] = id = ids.Count;
@@ -151,16 +138,8 @@ public static class LevelSerializer
 		switch (tag) {
 			case Tag.Bool: return r.ReadBoolean();
 			case Tag.Int: return r.ReadInt32();
-			case Tag.Float: return r.ReadSingle();
-			case Tag.Double: return r.ReadDouble();
 			case Tag.String: return r.ReadString();
-			case Tag.Enum: return Enum.ToObject(FindType(r.ReadString()), r.ReadInt64());
 			case Tag.Ref: return refs[r.ReadInt32()];
-			case Tag.Struct: {
-				object s = Activator.CreateInstance(FindType(r.ReadString()));
-				ReadFields(r, s, refs);
-				return s;
-			}
 			case Tag.Array:
 			case Tag.List: {
 				bool array = tag == Tag.Array;

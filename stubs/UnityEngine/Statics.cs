@@ -21,7 +21,7 @@ namespace UnityEngine
 	{
 		public static Vector3 mousePosition;
 		internal static readonly bool[] mouseHeld = new bool[3], mouseDown = new bool[3], mouseUp = new bool[3];
-		internal static readonly HashSet<string> keysHeld = new HashSet<string>(), keysDown = new HashSet<string>(), keysUp = new HashSet<string>();
+		internal static readonly HashSet<string> keysHeld = new HashSet<string>(), keysDown = new HashSet<string>();
 		internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 
 		public static bool GetMouseButton(int button) { return mouseHeld[button]; }
@@ -53,7 +53,7 @@ namespace UnityEngine
 		{
 			name = name.ToLowerInvariant();
 			if (keysHeld.Contains(name) == held) return;
-			if (held) { keysHeld.Add(name); keysDown.Add(name); } else { keysHeld.Remove(name); keysUp.Add(name); }
+			if (held) { keysHeld.Add(name); keysDown.Add(name); } else keysHeld.Remove(name);
 		}
 		public static void SetAxis(string axisName, float value) { axes[axisName] = value; }
 
@@ -61,7 +61,6 @@ namespace UnityEngine
 		{
 			for (int i = 0; i < 3; i++) mouseDown[i] = mouseUp[i] = false;
 			keysDown.Clear();
-			keysUp.Clear();
 		}
 	}
 
@@ -72,7 +71,7 @@ namespace UnityEngine
 		public static bool fullScreen, showCursor = true, lockCursor;
 	}
 
-	public enum CursorMode { Auto, ForceSoftware }
+	public enum CursorMode { Auto }
 
 	public static class Cursor
 	{
@@ -191,7 +190,6 @@ namespace UnityEngine
 				if (t >= 0 && t <= best) {
 					best = t;
 					hitInfo.collider = c;
-					hitInfo.distance = t;
 					hitInfo.point = ray.GetPoint(t);
 				}
 			}
