@@ -182,6 +182,15 @@ public class Game1Tests
 		Assert.Equal(1.33f, Game1Stats.modBreedRate, 3);
 		Assert.Equal(2.165f, Game1Stats.modSpeed, 3);
 
+		// Haste and berserk picked up in play raise gauge and gold rates while they last.
+		Game1Var.haste = Game1Var.berserk = 0.5f;
+		Run.Do("wait 0.05");
+		Assert.Equal(8.66f, Game1Stats.modGaugeRate, 3);
+		Assert.Equal(2, Game1Stats.modGoldRate);
+		Run.Do("wait 0.6");
+		Assert.Equal(2.165f, Game1Stats.modGaugeRate, 3);
+		Assert.Equal(1, Game1Stats.modGoldRate);
+
 		// Weights add up into running totals; a pick lands on a weighted type or, rarely, a special one (5 to 7).
 		HouseController houses = Run.Get<HouseController>("House Controller");
 		HouseType[] types = houses.houseTypeList;

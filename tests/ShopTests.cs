@@ -63,15 +63,24 @@ public class ShopTests
 	{
 		Run.Start(Run.NewPrefs(), "shop", "wait 0.1");
 		Game1SaveData save = Run.Get<Game1SaveData>("Game 1 Save");
-		for (int level = 0; level < 5; level++) {
+		// With every upgrade at level 5 the last roll is kept at the top cost.
+		for (int level = 0; level <= 5; level++) {
 			foreach (Upgrade u in save.upgradesList) u.level = level;
 			save.itemList.Clear();
 			Run.Do("load shop", "wait 0.05");
+			Assert.Equal(3, save.itemList.Count);
 			foreach (StoreItem item in save.itemList) {
 				Assert.Equal(level + 1, item.level);
-				Assert.Equal(Costs[level] * (save.upgradesList[item.upgrade].active ? 2 : 1), item.cost);
+				Assert.Equal(Costs[System.Math.Min(level, 4)] * (save.upgradesList[item.upgrade].active ? 2 : 1), item.cost);
 			}
 		}
+
+		// A reel spun while all are maxed still stops.
+		Game1SaveData.totalStock = 1;
+		int before = Run.Do().Length;
+		string printed = Run.Do("wait 0.05", "click \"Restock Button 1\"", "wait 1").Substring(before);
+		Assert.True(Run.Get<ShopControl>("Shop Controller").stop1);
+		Assert.DoesNotContain("Exception", printed);
 	}
 
 	[Fact]

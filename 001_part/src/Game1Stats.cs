@@ -48,8 +48,8 @@ public class Game1Stats : MonoBehaviour //all rabbit stats. edited by upgrades a
 
 		upgradesList = upgradeScript.upgradesList;
 
-		// These rates are worked out only once at start, so level or power-up changes later don't
-		// update them except control size, which a token refreshes.
+		// These rates are worked out only once at start, so level changes later don't update them
+		// except control size, which a token refreshes; gauge and gold rates follow power-ups in Update.
 		ControlSize();
 		GaugeRate();
 		GoldRate();
@@ -63,6 +63,8 @@ public class Game1Stats : MonoBehaviour //all rabbit stats. edited by upgrades a
 		Health();
 		BreedRate();
 		Speed();
+		GaugeRate();
+		GoldRate();
 		upgradesList = upgradeScript.upgradesList;
 	}
 
@@ -131,9 +133,9 @@ public class Game1Stats : MonoBehaviour //all rabbit stats. edited by upgrades a
 	{
 		if (Game1Var.berserk > 0)
 		{
-			// Gold rate only ever gets raised here; nothing in this method puts it back to 1.
 			modGoldRate = 2;
 		}
+		else modGoldRate = 1;
 	}
 
 	public void Speed()

@@ -54,7 +54,8 @@ public class Hazard : MonoBehaviour
 			// 0.5*0.6 = 0.8 speed.
 			r.speedCC = slow + (1-slow)*(1-Game1Stats.modCC);
 			
-			// Damage is divided by the frame time, so a shorter frame deals more.
+			// Trigger events come in the fixed step, where Time.deltaTime is the fixed 0.02, so
+			// contact deals 25 times the damage.
 			r.TakeDamage(damage/Time.deltaTime/2);
 
 			if (upgradesList[16].equipped) //Ionizing Ion

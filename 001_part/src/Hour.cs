@@ -17,9 +17,9 @@ public class Hour : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		// With upgrade 11, length shrinks as population grows: 1.5 at 0, 0.6 at 100, near 0 by
-		// 166, and 0 from 200 up.
-		if (upgradesList[11].equipped && Game1Var.totalPop < 200) pr.lengthScale = -0.009f * Game1Var.totalPop + 1.5f;
+		// With upgrade 11, length shrinks as population grows: 1.5 at 0, 0.6 at 100, and 0 from
+		// 167 up.
+		if (upgradesList[11].equipped && Game1Var.totalPop < 200) pr.lengthScale = Mathf.Max(0, -0.009f * Game1Var.totalPop + 1.5f);
 		else pr.lengthScale = 0;
 	}
 	

@@ -179,12 +179,12 @@ public class House : MonoBehaviour
 			}
 			else
 			{
-				// Negative population marks an occupation by the other side; the ratio here is
-				// negative, so Lerp clamps it to the first colour.
+				// Negative population marks an occupation by the other side; the colour reaches
+				// the second at -10.
 				if ((population < 0))
 				{
 					part.particleSystem.emissionRate = 0;
-					ratio = (0.1f * population);
+					ratio = (-0.1f * population);
 					sprite.renderer.material.color = Color.Lerp(new Color(0.3f, 0.7f, 0.2f), new Color(0.2f, 1, 0.1f), ratio);
 				}
 				else

@@ -62,9 +62,9 @@ public class ShopControl : MonoBehaviour {
 				if (upgradeScript.upgradesList[slot].level != 5) break;
 			}
 			itemlevel = upgradeScript.upgradesList[slot].level;
-			// costList is indexed by current level (0 to 4); with {500, 750, 1250, 2000, 4000},
-			// level 2 costs 1250, or 2500 if active.
-			cost = costList[upgradeScript.upgradesList[slot].level];
+			// costList is indexed by current level (0 to 4, a maxed one takes the last); with
+			// {500, 750, 1250, 2000, 4000}, level 2 costs 1250, or 2500 if active.
+			cost = costList[Mathf.Min(itemlevel, costList.Length - 1)];
 			if (upgradeScript.upgradesList[slot].active) cost *= 2;
 			item1.num = 1;
 			item1.upgrade = slot;
@@ -79,7 +79,7 @@ public class ShopControl : MonoBehaviour {
 				if (upgradeScript.upgradesList[slot].level != 5) break;
 			}
 			itemlevel = upgradeScript.upgradesList[slot].level;
-			cost = costList[upgradeScript.upgradesList[slot].level];
+			cost = costList[Mathf.Min(itemlevel, costList.Length - 1)];
 			if (upgradeScript.upgradesList[slot].active) cost *= 2;
 			item2.num = 2;
 			item2.upgrade = slot;
@@ -93,7 +93,7 @@ public class ShopControl : MonoBehaviour {
 				if (upgradeScript.upgradesList[slot].level != 5) break;
 			}
 			itemlevel = upgradeScript.upgradesList[slot].level;
-			cost = costList[upgradeScript.upgradesList[slot].level];
+			cost = costList[Mathf.Min(itemlevel, costList.Length - 1)];
 			if (upgradeScript.upgradesList[slot].active) cost *= 2;
 			item3.num = 3;
 			item3.upgrade = slot;
@@ -163,7 +163,7 @@ public class ShopControl : MonoBehaviour {
 					if (upgradeScript.upgradesList[slot].level != 5) break;
 				}
 				itemlevel = upgradeScript.upgradesList[slot].level;
-				cost = costList[upgradeScript.upgradesList[slot].level];
+				cost = costList[Mathf.Min(itemlevel, costList.Length - 1)];
 				if (upgradeScript.upgradesList[slot].active) cost *= 2;
 				upgradeScript.itemList[0].num = 1;
 				upgradeScript.itemList[0].upgrade = slot;
@@ -185,7 +185,7 @@ public class ShopControl : MonoBehaviour {
 					if (upgradeScript.upgradesList[slot].level != 5) break;
 				}
 				itemlevel = upgradeScript.upgradesList[slot].level;
-				cost = costList[upgradeScript.upgradesList[slot].level];
+				cost = costList[Mathf.Min(itemlevel, costList.Length - 1)];
 				if (upgradeScript.upgradesList[slot].active) cost *= 2;
 				upgradeScript.itemList[1].num = 2;
 				upgradeScript.itemList[1].upgrade = slot;
@@ -208,7 +208,7 @@ public class ShopControl : MonoBehaviour {
 					if (upgradeScript.upgradesList[slot].level != 5) break;
 				}
 				itemlevel = upgradeScript.upgradesList[slot].level;
-				cost = costList[upgradeScript.upgradesList[slot].level];
+				cost = costList[Mathf.Min(itemlevel, costList.Length - 1)];
 				if (upgradeScript.upgradesList[slot].active) cost *= 2;
 				upgradeScript.itemList[2].num = 3;
 				upgradeScript.itemList[2].upgrade = slot;

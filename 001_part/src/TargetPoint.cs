@@ -28,13 +28,13 @@ public class TargetPoint : MonoBehaviour {
 			}
 			
 			// Shows white while the interact text is null or empty, and yellow while a prompt is
-			// shown.
+			// shown; the alpha of the fade-in is kept.
+			Color tint = Color.yellow;
 			if( ((TextMesh) textPop.GetComponent(typeof(TextMesh))).text==null || ((TextMesh) textPop.GetComponent(typeof(TextMesh))).text==string.Empty){
-				renderer.material.color = Color.white;
+				tint = Color.white;
 			}
-			else{
-				renderer.material.color = Color.yellow;
-			}
+			tint.a = renderer.material.color.a;
+			renderer.material.color = tint;
 			
 		}
         

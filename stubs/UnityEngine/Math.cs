@@ -231,6 +231,7 @@ namespace UnityEngine
 		public static float Clamp(float v, float min, float max) { return v < min ? min : v > max ? max : v; }
 		public static float Abs(float v) { return Math.Abs(v); }
 		public static float Min(float a, float b) { return Math.Min(a, b); }
+		public static int Min(int a, int b) { return Math.Min(a, b); }
 		public static float Max(float a, float b) { return Math.Max(a, b); }
 		public static float Sin(float v) { return (float)Math.Sin(v); }
 		public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
