@@ -9,8 +9,7 @@ public class BookLight : MonoBehaviour
 
 	public void Update () 
 	{
-		Vector3 pos;
-		pos = new Vector3();
+		Vector3 pos = new Vector3();
 
 		//Transform the mouse's position to alook at the flat 2D view of the book
 		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);

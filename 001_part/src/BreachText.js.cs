@@ -5,7 +5,7 @@ using UnityEngine;
 public class BreachText : MonoBehaviour {
 	public GameObject other;
 	public void Start () {
-		((TextMesh)other.GetComponent (typeof(TextMesh))).text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Game1SaveData.nextDistance.ToString (), "m");
+		((TextMesh)other.GetComponent (typeof(TextMesh))).text = Game1SaveData.nextDistance.ToString () + "m";
 	}
 
 	public void Update () {

@@ -42,9 +42,8 @@ public class Carrot : MonoBehaviour {
 	}
 
 	public void Ball () {
-		bool temp = true;
 		// Unlocks the door, and plays the sound only on the first unlock.
-		if (Game1SaveData.secretDoorLocked == temp) {
+		if (Game1SaveData.secretDoorLocked) {
 			audio.Play ();
 			Game1SaveData.secretDoorLocked = false;
 		}
