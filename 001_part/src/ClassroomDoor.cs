@@ -35,7 +35,7 @@ public class ClassroomDoor : MonoBehaviour {
     public virtual void Start(){
 		InitDoor();
 		// The door turns its parent transform, not itself.
-		startAngle = ((Transform) ((Transform) this.transform).parent).transform.localEulerAngles;
+		startAngle = transform.parent.localEulerAngles;
 		openAngle = new Vector3(startAngle.x,startAngle.y+openSize,startAngle.z);
 		
 		// A negative open angle is shifted up by 359.5 along with the start angle, so both stay in
@@ -43,7 +43,7 @@ public class ClassroomDoor : MonoBehaviour {
 		// become 359.5 and 270.5.
 		if(!(openAngle.y >= 0)){		
 			startAngle.y = startAngle.y+359.5f;
-			((Transform) ((Transform) this.transform).parent).transform.localEulerAngles = new Vector3( ((Transform) ((Transform) this.transform).parent).transform.localEulerAngles.x, startAngle.y, ((Transform) ((Transform) this.transform).parent).transform.localEulerAngles.z);
+			transform.parent.localEulerAngles = new Vector3( transform.parent.localEulerAngles.x, startAngle.y, transform.parent.localEulerAngles.z);
 			openAngle.y = 359.5f+openAngle.y;
 		}
 	}
@@ -95,7 +95,7 @@ public class ClassroomDoor : MonoBehaviour {
 		if(Input.GetMouseButtonDown(0) && locked == false){
 			if(open==false && script.inRoom2==false){
 				open = true;
-				((Transform) audioOpen).audio.Play();
+				audioOpen.audio.Play();
 				
 				// Assigned before OpenDoor, so that call sees this door as currScript.
 				script.currScript = this;
@@ -106,14 +106,14 @@ public class ClassroomDoor : MonoBehaviour {
 			}
 			else{
 				open = false;
-				((Transform) audioClose).audio.Play();
+				audioClose.audio.Play();
 			}
 		}
 	}
 	
 	public virtual void TeleOpen(){
 		open = true;
-		((Transform) audioOpen).audio.Play();
+		audioOpen.audio.Play();
 	}
 	
 	/// <summary>
@@ -136,15 +136,15 @@ public class ClassroomDoor : MonoBehaviour {
 	/// Slerp covers 5% of the remaining angle per physics step. Closing uses 5.5%.
 	/// </summary>
 	public virtual void Open(){
-			((Transform) ((Transform) this.transform).parent).transform.localEulerAngles = Vector3.Slerp( ((Transform) ((Transform) this.transform).parent).transform.localEulerAngles, openAngle, 0.05f);
+			transform.parent.localEulerAngles = Vector3.Slerp( transform.parent.localEulerAngles, openAngle, 0.05f);
 	}
 	
 	public virtual void Close(){
-			((Transform) ((Transform) this.transform).parent).transform.localEulerAngles = Vector3.Slerp( ((Transform) ((Transform) this.transform).parent).transform.localEulerAngles, startAngle, .055f);
+			transform.parent.localEulerAngles = Vector3.Slerp( transform.parent.localEulerAngles, startAngle, .055f);
 	}
 	
     public virtual void Locked(){
-		((Transform) audioLocked).audio.Play();
+		audioLocked.audio.Play();
 	}
 	
     /// <summary>
@@ -152,7 +152,7 @@ public class ClassroomDoor : MonoBehaviour {
     /// </summary>
     public virtual void CloseBehind(){
 		open=false;
-		((Transform) audioClose).audio.Play();
+		audioClose.audio.Play();
 	}
 	
 	  public virtual void Main() {

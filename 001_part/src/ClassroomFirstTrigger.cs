@@ -13,7 +13,7 @@ public class ClassroomFirstTrigger : MonoBehaviour {
 	
     public virtual void OnTriggerEnter(Collider collider){
 		// Removes cafe and then this trigger on the first player entry, so it fires only once.
-		if(((Component) collider).tag == "Player"){
+		if(collider.tag == "Player"){
 			Destroy(cafe);
 			Destroy(gameObject);
 		}

@@ -12,7 +12,7 @@ public class EnterRoomTrigger : MonoBehaviour {
 	}
 	
     public virtual void OnTriggerEnter(Collider collider){
-		if(((Component) collider).tag == "Player"){
+		if(collider.tag == "Player"){
 			// Keeps EnterRoom from running again while the player already counts as being in the
 			// room.
 			if(script.inRoom2 == false){

@@ -12,7 +12,7 @@ public class ExitRoomTrigger : MonoBehaviour {
 	}
 	
     public virtual void OnTriggerEnter(Collider collider){
-		if(((Component) collider).tag == "Player"){
+		if(collider.tag == "Player"){
 			// ExitRoom only runs while inRoom2 is set, which pairs it with EnterRoomTrigger.
 			if(script.inRoom2){
 				script.ExitRoom();
