@@ -15,9 +15,8 @@ public class DisplayButton : MonoBehaviour {
 		// drawn fully transparent.
 		if (unlocked && upgrade.name != "Empty") {
 			renderer.material.mainTexture = upgrade.icon;
-			var alpha = (float)1;
 			Color tempColor = renderer.material.color;
-			tempColor.a = alpha;
+			tempColor.a = 1;
 			renderer.material.color = tempColor;
 			if (hover) {
 				renderer.material.color = Color.yellow;
@@ -25,9 +24,8 @@ public class DisplayButton : MonoBehaviour {
 				renderer.material.color = new Color(0.9f,0.8f,0.6f);
 			}
 		} else {
-			var alpha = (float)0;
 			Color tempColor = renderer.material.color;
-			tempColor.a = alpha;
+			tempColor.a = 0;
 			renderer.material.color = tempColor;
 		}
 	}

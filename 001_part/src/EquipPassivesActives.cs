@@ -23,14 +23,12 @@ public class EquipPassivesActives : MonoBehaviour
         // Alpha 0.42 on hover, 0.2 otherwise; the 0.5 set on mouse down lasts only until the next
         // frame.
         if (hover) {
-            float a = 0.42f;
             Color tempColor = renderer.material.color;
-            tempColor.a = a;
+            tempColor.a = 0.42f;
             renderer.material.color = tempColor;
         } else { // inactive
-            float p = 0.2f;
             Color tempColor = renderer.material.color;
-            tempColor.a = p;
+            tempColor.a = 0.2f;
             renderer.material.color = tempColor;
         }
 	}
@@ -41,9 +39,8 @@ public class EquipPassivesActives : MonoBehaviour
     public void OnMouseDown() {
     	GameObject.Find("Select").audio.Play();
     
-        float a = 0.5f;
         Color tempColor = renderer.material.color;
-        tempColor.a = a;
+        tempColor.a = 0.5f;
         renderer.material.color = tempColor;
     }
     public void OnMouseUpAsButton() { 
