@@ -22,7 +22,7 @@ public class DoorShake : MonoBehaviour
 		// degrees per frame.
 		if (!(shakeCounter > 0)) {
 			shakeCounter = 0;
-			((Component) ((Component) this).transform.parent).transform.rotation = Quaternion.RotateTowards(((Component) ((Component) this).transform.parent).transform.rotation, Quaternion.Euler(0, 0, 0), 0.1f);
+			transform.parent.rotation = Quaternion.RotateTowards(transform.parent.rotation, Quaternion.Euler(0, 0, 0), 0.1f);
 		} else {
 			shakeCounter -= 0.02f;
 		}
@@ -31,15 +31,13 @@ public class DoorShake : MonoBehaviour
 	public virtual void Shake( float amount )
 	{
 		float spd = 30.0f;
-		float moves;
-		moves = default(float);
-		moves = amount * Mathf.Sin(Time.time * spd);
-		((Component) ((Component) this).transform.parent).transform.Rotate(new Vector3(0, 0, moves * 1));
+		float moves = amount * Mathf.Sin(Time.time * spd);
+		transform.parent.Rotate(new Vector3(0, 0, moves));
 	}
 
 	public virtual void OnMouseEnter()
 	{
-		((Component) this).audio.Play();
+		audio.Play();
 		// A swing strength of 0.75 losing 0.02 per frame lasts about 38 frames.
 		shakeCounter = 0.75f;
 	}
