@@ -1,9 +1,6 @@
 using System;
 using UnityEngine;
 
-#pragma warning disable 168, 219
-#pragma warning disable 626
-
 [Serializable]
 public class EnemyController : MonoBehaviour
 {
@@ -37,10 +34,9 @@ public class EnemyController : MonoBehaviour
     {
         if (!Game2Pause.paused)
         {
-            Vector3 position;
             Vector3 scale;
 
-            position   =  transform.position;
+            Vector3 position = transform.position;
             position.z =  start.z;
             transform.position = position;
 
@@ -91,9 +87,7 @@ public class EnemyController : MonoBehaviour
     {
         if (collision.gameObject.tag == "Player" && !dead)
         {
-            GameObject player;
-
-            player = collision.gameObject;
+            GameObject player = collision.gameObject;
             player.SendMessage("GameOver2");
             GameObject.Find("Dog Snarl").audio.Play();
             dead = true;
