@@ -28,7 +28,7 @@ public class DoorLock : MonoBehaviour {
 	/// Null slots in doorList are skipped.
 	/// </summary>
 	public virtual void DoorUpdate(){
-		for(int i=0;i<9;i++){
+		for(int i=0;i<doorList.Length;i++){
 			if(doorList[i]!=null){
 				((ClassroomDoor) doorList[i].GetComponent(typeof(ClassroomDoor))).locked = lockList[i];
 			}

@@ -21,10 +21,10 @@ public class EquipDisplay : MonoBehaviour {
 		for (int i = 0, j = upgradeScript.passiveEquip.Count; i < j; i++) {
 			((EquipDisplayButton)passiveButtons [i].GetComponent (typeof(EquipDisplayButton))).upgrade = upgradeScript.passiveEquip[i];
 		}
-		for (int i = upgradeScript.activeEquip.Count; i < 1; i++) {
+		for (int i = upgradeScript.activeEquip.Count; i < activeButtons.Length; i++) {
 			((EquipDisplayButton)activeButtons [i].GetComponent (typeof(EquipDisplayButton))).upgrade = upgradeScript.upgradesList[18];
 		}
-		for (int i = upgradeScript.passiveEquip.Count; i < 3; i++) {
+		for (int i = upgradeScript.passiveEquip.Count; i < passiveButtons.Length; i++) {
 			((EquipDisplayButton)passiveButtons [i].GetComponent (typeof(EquipDisplayButton))).upgrade = upgradeScript.upgradesList[18];
 		}
 	}

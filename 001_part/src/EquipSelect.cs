@@ -43,10 +43,10 @@ public class EquipSelect : MonoBehaviour
         upgradesList = upgradeScript.upgradesList;
         
         // Assumes exactly 18 buttons and at least 18 upgrades, in the same order.
-        for (int i = 0; i < 18; i++) {
-        	EquipSelectButton k = (EquipSelectButton) buttons[i].GetComponent(typeof(EquipSelectButton));
-        	k.upgrade = upgradesList[i];
-        	k.upgradeScript = upgradeScript;
+        for (int i = 0; i < buttons.Length; i++) {
+        	EquipSelectButton button = (EquipSelectButton) buttons[i].GetComponent(typeof(EquipSelectButton));
+        	button.upgrade = upgradesList[i];
+        	button.upgradeScript = upgradeScript;
         }
 		
 		
@@ -61,7 +61,7 @@ public class EquipSelect : MonoBehaviour
 			if (equipHover.active) {
 				EquipMovies.num = equipHover.num;
 			} else {
-				for (int i = 0; i < 12; i++) {
+				for (int i = 0; i < passivePreviews.Length; i++) {
 	 				if (i == (equipHover.num - 6)) passivePreviews[i].active = true;
 	    			else passivePreviews[i].active = false;
 	    		}
