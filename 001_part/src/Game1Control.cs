@@ -53,7 +53,7 @@ public class Game1Control : MonoBehaviour
 	{
 		Vector3 origin = default(Vector3);
 		bool timewalk = false;
-		int variance = 0;
+		int index = 0;
 		if (upgradesList[14].equipped)
 		{
 			// Chance grows 4% per level from 15%; level 5 gives 35%.
@@ -87,8 +87,8 @@ public class Game1Control : MonoBehaviour
 				}
 				// A timewalk makes every swarm spawn at the hovered target instead of at its own
 				// house.
-				if (!timewalk) origin = objectSelect[variance].transform.position;
-				House house = objectSelect[variance].GetComponent<House>();
+				if (!timewalk) origin = objectSelect[index].transform.position;
+				House house = objectSelect[index].GetComponent<House>();
 				// Sends a third of the house's population plus 5 per control-size point, capped at
 				// the population; e.g. population 30 with modControlSize 1.925 gives 10 + 9 = 19
 				// rabbits.
@@ -97,8 +97,7 @@ public class Game1Control : MonoBehaviour
 				house.populationFloat -= rabbitNum;
 				for (int i=0; i<rabbitNum; i++)
 				{
-					Transform dspawn = null;
-					dspawn = PoolManager.Pools["RabbitPool"].Spawn(Game1Var.prefabRabbit.transform,
+					Transform dspawn = PoolManager.Pools["RabbitPool"].Spawn(Game1Var.prefabRabbit.transform,
 						origin + new Vector3((Random.value-0.5f)*3, (Random.value-0.5f)*3, 0), Quaternion.identity);
 					if (dspawn != null) dspawn.SendMessage("SetTarget", objectHover);
 					// Each rabbit of a deja swarm queues one extra delayed rabbit, so the swarm
@@ -106,17 +105,16 @@ public class Game1Control : MonoBehaviour
 					if (deja) StartCoroutine(DejaVu(origin, objectHover));
 				}
 			}
-			// variance counts every selected house, including a skipped target, so it stays equal
+			// index counts every selected house, including a skipped target, so it stays equal
 			// to currentGO's index in objectSelect.
-			variance++;
+			index++;
 		}
 	}
 
 	public IEnumerator DejaVu(Vector3 origin, GameObject target)
 	{
 		yield return new WaitForSeconds(1);
-		Transform dspawn = null;
-		dspawn = PoolManager.Pools["RabbitPool"].Spawn(Game1Var.prefabRabbit.transform,
+		Transform dspawn = PoolManager.Pools["RabbitPool"].Spawn(Game1Var.prefabRabbit.transform,
 			origin + new Vector3((Random.value-0.5f)*3, (Random.value-0.5f)*3, 0), Quaternion.identity);
 		if (dspawn != null) dspawn.SendMessage("SetTarget", target);
 	}
@@ -141,7 +139,7 @@ public class Game1Control : MonoBehaviour
 		if(Physics.Raycast(location, out hit)) pos = hit.point;
 
 		GameObject[] objArray = GameObject.FindGameObjectsWithTag("House");
-		GameObject closestInd = null;
+		GameObject closestHouse = null;
 		foreach (GameObject houseObject in objArray)
 		{
 			float distSqrd = (houseObject.transform.position.x - pos.x) * (houseObject.transform.position.x - pos.x) +
@@ -152,13 +150,13 @@ public class Game1Control : MonoBehaviour
 			if (distSqrd < closest)
 			{
 				closest = distSqrd;
-				closestInd = houseObject;
+				closestHouse = houseObject;
 			}
 		}
 
 		// Houses more than sqrt(20) units (about 4.5) from the hit point count as no hover.
 		if (closest > 20) varScript.objectHover = null;
-		else varScript.objectHover = closestInd;
+		else varScript.objectHover = closestHouse;
 	}
 
 
