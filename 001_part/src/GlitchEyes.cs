@@ -15,10 +15,10 @@ public class GlitchEyes : MonoBehaviour
 
 	public virtual void Start()
 	{
-		xPos = ((Component) this).transform.localPosition.x;
-		yPos = ((Component) this).transform.localPosition.y;
-		xSca = ((Component) this).transform.localScale.x;
-		zSca = ((Component) this).transform.localScale.z;
+		xPos = transform.localPosition.x;
+		yPos = transform.localPosition.y;
+		xSca = transform.localScale.x;
+		zSca = transform.localScale.z;
 		// The first position timer is random from 0 to 5 s so copies fall out of step. timer2
 		// starts at zero, so the size check runs on the first frame.
 		timer = UnityEngine.Random.value * 5;
@@ -50,62 +50,33 @@ public class GlitchEyes : MonoBehaviour
 	{
 		// The eye lands within ±magnitude of its start on x and y. For example, a magnitude of 0.2
 		// gives a 0.4-wide box.
-		float x = UnityEngine.Random.Range(xPos - magnitude, xPos + magnitude);
-		Vector3 localPosition = ((Component) this).transform.localPosition;
-		float x1;
-		Vector3 localPosition1;
-		float y;
-		localPosition.x = y = x;
-		Vector3 localPosition2;
-		((Component) this).transform.localPosition = localPosition2 = localPosition;
-		x1 = UnityEngine.Random.Range(yPos - magnitude, yPos + magnitude);
-		localPosition1 = ((Component) this).transform.localPosition;
-		float y1;
-		localPosition1.y = y1 = x1;
-		Vector3 localPosition3;
-		((Component) this).transform.localPosition = localPosition3 = localPosition1;
+		Vector3 localPosition = transform.localPosition;
+		localPosition.x = UnityEngine.Random.Range(xPos - magnitude, xPos + magnitude);
+		transform.localPosition = localPosition;
+		localPosition.y = UnityEngine.Random.Range(yPos - magnitude, yPos + magnitude);
+		transform.localPosition = localPosition;
 	}
 
 	public virtual void SizeJitter()
 	{
-		float jitter;
-		jitter = default(float);
 		// One shared factor from 0.8 to 1.3 keeps x and z scaling together. A separate factor from
 		// 0.9 to 1.15 per axis skews them, so the total range is 0.72 to 1.495 of the start size.
-		jitter = UnityEngine.Random.Range(0.8f, 1.3f);
-		float x = xSca * jitter * UnityEngine.Random.Range(0.9f, 1.15f);
-		Vector3 localScale = ((Component) this).transform.localScale;
-		float x1;
-		Vector3 localScale1;
-		float y;
-		localScale.x = y = x;
-		Vector3 localScale2;
-		((Component) this).transform.localScale = localScale2 = localScale;
-		x1 = zSca * jitter * UnityEngine.Random.Range(0.9f, 1.15f);
-		localScale1 = ((Component) this).transform.localScale;
-		float z;
-		localScale1.z = z = x1;
-		Vector3 localScale3;
-		((Component) this).transform.localScale = localScale3 = localScale1;
+		float jitter = UnityEngine.Random.Range(0.8f, 1.3f);
+		Vector3 localScale = transform.localScale;
+		localScale.x = xSca * jitter * UnityEngine.Random.Range(0.9f, 1.15f);
+		transform.localScale = localScale;
+		localScale.z = zSca * jitter * UnityEngine.Random.Range(0.9f, 1.15f);
+		transform.localScale = localScale;
 	}
 
 	public virtual void Shake()
 	{
 		// Offsets are measured from the start position and stay within ±0.05.
-		float x = xPos + (UnityEngine.Random.value - 0.5f) * 0.1f;
-		Vector3 localPosition = ((Component) this).transform.localPosition;
-		float x1;
-		Vector3 localPosition1;
-		float y;
-		localPosition.x = y = x;
-		Vector3 localPosition2;
-		((Component) this).transform.localPosition = localPosition2 = localPosition;
-		x1 = yPos + (UnityEngine.Random.value - 0.5f) * 0.1f;
-		localPosition1 = ((Component) this).transform.localPosition;
-		float y1;
-		localPosition1.y = y1 = x1;
-		Vector3 localPosition3;
-		((Component) this).transform.localPosition = localPosition3 = localPosition1;
+		Vector3 localPosition = transform.localPosition;
+		localPosition.x = xPos + (UnityEngine.Random.value - 0.5f) * 0.1f;
+		transform.localPosition = localPosition;
+		localPosition.y = yPos + (UnityEngine.Random.value - 0.5f) * 0.1f;
+		transform.localPosition = localPosition;
 	}
 
 	public virtual void Main()
