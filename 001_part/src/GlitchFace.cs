@@ -12,23 +12,18 @@ public class GlitchFace : MonoBehaviour
 
 	public virtual void Start()
 	{
-		xPos = ((Component) this).transform.localPosition.x;
-		yPos = ((Component) this).transform.localPosition.y;
+		xPos = transform.localPosition.x;
+		yPos = transform.localPosition.y;
 	}
 
 	public virtual void Update()
 	{
-		float z;
-		Vector3 localScale;
 		// The z scale grows by 0.2 times speed per second until it reaches stretchMax. For
 		// example, going from 0.3 to 0.45 at speed 1 takes 0.75 s.
-		if (!(((Component) this).transform.localScale.z >= stretchMax)) {
-			z = ((Component) this).transform.localScale.z + 0.2f * speed * Time.deltaTime;
-			localScale = ((Component) this).transform.localScale;
-			float z1;
-			localScale.z = z1 = z;
-			Vector3 localScale1;
-			((Component) this).transform.localScale = localScale1 = localScale;
+		if (!(transform.localScale.z >= stretchMax)) {
+			Vector3 localScale = transform.localScale;
+			localScale.z = localScale.z + 0.2f * speed * Time.deltaTime;
+			transform.localScale = localScale;
 		} else {
 			Stretch();
 		}
@@ -39,32 +34,20 @@ public class GlitchFace : MonoBehaviour
 	{
 		// The reset scale, from 0.28 to 0.35, can exceed a new stretchMax from 0.33 to 0.5. In
 		// that case the next frame resets again.
-		float z = UnityEngine.Random.Range(0.28f, 0.35f);
-		Vector3 localScale = ((Component) this).transform.localScale;
-		float z1;
-		localScale.z = z1 = z;
-		Vector3 localScale1;
-		((Component) this).transform.localScale = localScale1 = localScale;
+		Vector3 localScale = transform.localScale;
+		localScale.z = UnityEngine.Random.Range(0.28f, 0.35f);
+		transform.localScale = localScale;
 		speed = UnityEngine.Random.Range(0.75f, 1.2f);
 		stretchMax = UnityEngine.Random.Range(0.33f, 0.5f);
 	}
 
 	public virtual void Shake()
 	{
-		float x = xPos + (UnityEngine.Random.value - 0.5f) * 0.1f;
-		Vector3 localPosition = ((Component) this).transform.localPosition;
-		float x1;
-		Vector3 localPosition1;
-		float y;
-		localPosition.x = y = x;
-		Vector3 localPosition2;
-		((Component) this).transform.localPosition = localPosition2 = localPosition;
-		x1 = yPos + (UnityEngine.Random.value - 0.5f) * 0.1f;
-		localPosition1 = ((Component) this).transform.localPosition;
-		float y1;
-		localPosition1.y = y1 = x1;
-		Vector3 localPosition3;
-		((Component) this).transform.localPosition = localPosition3 = localPosition1;
+		Vector3 localPosition = transform.localPosition;
+		localPosition.x = xPos + (UnityEngine.Random.value - 0.5f) * 0.1f;
+		transform.localPosition = localPosition;
+		localPosition.y = yPos + (UnityEngine.Random.value - 0.5f) * 0.1f;
+		transform.localPosition = localPosition;
 	}
 
 	public virtual void Reposition()
