@@ -217,8 +217,7 @@ public class Game1Var : MonoBehaviour
 		houses = GameObject.FindGameObjectsWithTag("House");
 		foreach(var house in houses)
 		{
-			var h = null as House;
-			h = house.GetComponent(typeof(House)) as House;
+			var h = house.GetComponent(typeof(House)) as House;
 
 			// Negative populations are left out of the sum.
 			if (h.population >= 0) internalPop += h.population;
