@@ -14,10 +14,8 @@ public class GlobalGameControl : MonoBehaviour
 		// Restores the saved object tree before any level load, so Game1SaveData holds saved
 		// values when it is checked below.
 		if(PlayerPrefs.HasKey("Game1SaveDataString")){
-			var theSaveString = "";
-			theSaveString = PlayerPrefs.GetString("Game1SaveDataString");
-			var theData = new byte[0];
-			theData = System.Convert.FromBase64String(theSaveString);
+			var theSaveString = PlayerPrefs.GetString("Game1SaveDataString");
+			var theData = System.Convert.FromBase64String(theSaveString);
 			LevelSerializer.LoadObjectTree(theData);
 			init = true;
 		}
