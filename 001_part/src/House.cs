@@ -8,37 +8,37 @@ using UnityEngine;
 [Serializable]
 public class House : MonoBehaviour
 {
-	public Game1SaveData upgradeScript = default(Game1SaveData);
+	public Game1SaveData upgradeScript;
 	public Upgrade[] upgradesList = new Upgrade[19];
-	public Game1Var varScript = default(Game1Var);
-	public GameObject objectHover = default(GameObject);
+	public Game1Var varScript;
+	public GameObject objectHover;
 	public List<GameObject> objectSelect = new List<GameObject>();
-	public GameObject lovePart = default(GameObject);
-	public GameObject part = default(GameObject);
-	public bool underInvasion = default(bool);
-	public bool invaded = default(bool);
-	public float attack = default(float);
-	public float health = default(float);
-	public float breedRate = default(float);
-	public int gold = default(int);
-	public bool unique = default(bool);
-	public bool special = default(bool);
-	public bool titan = default(bool);
-	public bool titanInit = default(bool);
-	public int titanType = default(int);
-	public int titanRequire = default(int);
+	public GameObject lovePart;
+	public GameObject part;
+	public bool underInvasion;
+	public bool invaded;
+	public float attack;
+	public float health;
+	public float breedRate;
+	public int gold;
+	public bool unique;
+	public bool special;
+	public bool titan;
+	public bool titanInit;
+	public int titanType;
+	public int titanRequire;
 	public int[] sacArray = new int[6];
-	public bool activated = default(bool);
-	public GameObject specialPart = default(GameObject);
-	public GameObject invaderPart = default(GameObject);
-	public GameObject titanfallPart = default(GameObject);
-	public int population = default(int);
-	public float populationFloat = default(float);
-	public float breedingSpeed = default(float);
-	public Transform sprite = default(Transform);
-	public GameObject spriteMove = default(GameObject);
-	public Transform textPopulation = default(Transform);
-	public float growRate = default(float);
+	public bool activated;
+	public GameObject specialPart;
+	public GameObject invaderPart;
+	public GameObject titanfallPart;
+	public int population;
+	public float populationFloat;
+	public float breedingSpeed;
+	public Transform sprite;
+	public GameObject spriteMove;
+	public Transform textPopulation;
+	public float growRate;
 	
 	public virtual void Start()
 	{
@@ -48,21 +48,13 @@ public class House : MonoBehaviour
 		{
 			// Unique houses start with a boosted garrison, e.g. population 10 at level 2 gives 10
 			// * (0.5*2 + 2) = 30; the sprite is then doubled in x and z.
-			population = ((int)(((int)(population)) * ((0.5f * upgradesList[9].level) + 2)));
-			float tempAssign0 = (sprite.transform.localScale.x * 2);
-			Vector3 tempAssign3 = sprite.transform.localScale;
-			float tempAssign1;
-			Vector3 tempAssign4;
-			float tempAssign2;
-			tempAssign3.x = tempAssign2 = (tempAssign1 = tempAssign0);
-			Vector3 tempAssign5;
-			sprite.transform.localScale = tempAssign5 = tempAssign3;
-			float tempAssign6 = (sprite.transform.localScale.z * 2);
-			tempAssign4 = sprite.transform.localScale;
-			float tempAssign7;
-			tempAssign4.z = tempAssign7 = tempAssign6;
-			Vector3 tempAssign8;
-			sprite.transform.localScale = tempAssign8 = tempAssign4;
+			population = (int)(population * ((0.5f * upgradesList[9].level) + 2));
+			Vector3 scale = sprite.transform.localScale;
+			scale.x = scale.x * 2;
+			sprite.transform.localScale = scale;
+			scale = sprite.transform.localScale;
+			scale.z = scale.z * 2;
+			sprite.transform.localScale = scale;
 		}
 		// Unique houses count as invaded from the start, so the conquest checks in Update never
 		// award their gold.
@@ -81,10 +73,8 @@ public class House : MonoBehaviour
 		// values.
 		if (!unique && !titan)
 		{
-			HouseController houseControl = null;
-			houseControl = (HouseController) (GameObject.Find("House Controller").GetComponent("HouseController"));
-			HouseType houseProfile = null;
-			houseProfile = houseControl.SetHouseType();
+			HouseController houseControl = (HouseController) GameObject.Find("House Controller").GetComponent("HouseController");
+			HouseType houseProfile = houseControl.SetHouseType();
 			attack = houseProfile.attack;
 			health = houseProfile.health;
 			breedRate = houseProfile.breed;
@@ -116,9 +106,8 @@ public class House : MonoBehaviour
 		// titanInit is set at the end.
 		if (titan && !titanInit)
 		{
-			int rand = default(int);
 			// Range with int arguments excludes the upper bound, so rand is 1, 2 or 3.
-			rand = UnityEngine.Random.Range(1, 4);
+			int rand = UnityEngine.Random.Range(1, 4);
 			titanType = rand;
 			breedRate = 1;
 			if ((rand == 1))
@@ -280,14 +269,12 @@ public class House : MonoBehaviour
 			// 3.75*2 + 5.25 = 12.75 health per second.
 			if (upgradesList[7].equipped && population > 0)
 			{
-				float aoeDamage = default(float);
-				aoeDamage = (3.75f * upgradesList[7].level + 5.25f);
+				float aoeDamage = 3.75f * upgradesList[7].level + 5.25f;
 				
 				Collider[] hitColliders = Physics.OverlapSphere (transform.position, 5f);
 				int i = 0; int cnt = hitColliders.Length; while (i < cnt) {
 					if (hitColliders [i].collider.gameObject.tag == "House") {
-						House houseScript = null;
-						houseScript = (House) hitColliders [i].collider.gameObject.GetComponent ("House");
+						House houseScript = (House) hitColliders [i].collider.gameObject.GetComponent ("House");
 						houseScript.health -= aoeDamage * Time.deltaTime;
 					}
 					++i;
@@ -380,10 +367,9 @@ public class House : MonoBehaviour
 	public virtual void shakeHouse(float amount)
 	{
 		float waveSpeed = 25f;
-		float wave = default(float);
 		// A sine oscillation of 25 radians per second, added as rotation each step on top of the
 		// current angle.
-		wave = (amount * Mathf.Sin(Time.time * waveSpeed));
+		float wave = amount * Mathf.Sin(Time.time * waveSpeed);
 		sprite.transform.Rotate(new Vector3(0, wave, 0));
 	}
 	
