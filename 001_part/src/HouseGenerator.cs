@@ -4,7 +4,7 @@ using UnityEngine;
 [Serializable]
 public class HouseGenerator : MonoBehaviour
 {
-	public List<Vector3> locations = default(List<Vector3>);
+	public List<Vector3> locations;
 	public float xBound = 12f;
 	public float yBound = 5f;
 	
@@ -39,24 +39,18 @@ public class HouseGenerator : MonoBehaviour
 		if ((transform.position.y - Camera.main.transform.position.y) < 60)
 		{
 			RandomSpawn();
-			float tempAssign9 = (transform.position.y + (yBound * 2));
-			Vector3 tempAssign12 = transform.position;
-			float tempAssign10;
-			float tempAssign11;
-			tempAssign12.y = tempAssign11 = (tempAssign10 = tempAssign9);
-			Vector3 tempAssign14;
-			transform.position = tempAssign14 = tempAssign12;
+			Vector3 pos = transform.position;
+			pos.y = pos.y + (yBound * 2);
+			transform.position = pos;
 		}
 	}
 	
 	public virtual void RandomSpawn()
 	{
-		int rand = default(int);
 		// Spawns 4 to 6 houses, each in a distinct grid cell; the retry loop ends because the
 		// count stays below 15.
-		rand = UnityEngine.Random.Range(4, 7);
-		List<Vector3> usedPositions = null;
-		usedPositions = new List<Vector3> ();
+		int rand = UnityEngine.Random.Range(4, 7);
+		List<Vector3> usedPositions = new List<Vector3> ();
 		int i = 0; while (i < rand) {
 			Vector3 newPos = default(Vector3);
 			bool flag = default(bool);
