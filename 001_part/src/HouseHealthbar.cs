@@ -39,22 +39,14 @@ public class HouseHealthbar : MonoBehaviour
 			{
 				ratio = 0;
 			}
-			float tempAssign0 = (1.25f * ratio);
-			Vector3 tempAssign3 = transform.localScale;
-			float tempAssign1;
-			Vector3 tempAssign4;
-			float tempAssign2;
-			tempAssign3.x = tempAssign2 = (tempAssign1 = tempAssign0);
-			Vector3 tempAssign5;
-			transform.localScale = tempAssign5 = tempAssign3;
+			Vector3 scale = transform.localScale;
+			scale.x = 1.25f * ratio;
+			transform.localScale = scale;
 			// Shifts the bar left as it shrinks so its left edge stays fixed; at ratio 0 it sits
 			// at -0.625.
-			float tempAssign6 = ((0.625f * ratio) - 0.625f);
-			tempAssign4 = transform.localPosition;
-			float tempAssign7;
-			tempAssign4.x = tempAssign7 = tempAssign6;
-			Vector3 tempAssign8;
-			transform.localPosition = tempAssign8 = tempAssign4;
+			Vector3 pos = transform.localPosition;
+			pos.x = (0.625f * ratio) - 0.625f;
+			transform.localPosition = pos;
 			if (!(health > 100))
 			{
 				renderer.material = color1;
