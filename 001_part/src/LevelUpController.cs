@@ -3,8 +3,8 @@ using UnityEngine;
 [Serializable]
 public class LevelUpController : MonoBehaviour
 {
-	public GameObject textPref = default(GameObject);
-	public GameObject glow = default(GameObject);
+	public GameObject textPref;
+	public GameObject glow;
 	
 	public virtual void Start()
 	{
@@ -15,14 +15,9 @@ public class LevelUpController : MonoBehaviour
 		// Follows the camera and fades the glow 0.01 alpha per frame, so the fade speed depends on
 		// frame rate.
 		transform.position = Camera.main.transform.position;
-		Color glowColor;
-		float tempAssign3 = (glow.renderer.material.color.a - 0.01f);
-		glowColor = glow.renderer.material.color;
-		float tempAssign1;
-		float tempAssign2;
-		glowColor.a = tempAssign2 = (tempAssign1 = tempAssign3);
-		Color tempAssign5;
-		glow.renderer.material.color = tempAssign5 = glowColor;
+		Color glowColor = glow.renderer.material.color;
+		glowColor.a = glowColor.a - 0.01f;
+		glow.renderer.material.color = glowColor;
 	}
 	
 	/// <summary>
@@ -52,13 +47,9 @@ public class LevelUpController : MonoBehaviour
 		}
 		// Alpha is reset to full after the colour set above cleared it, so the glow starts bright
 		// and fades.
-		int tempAssign6 = 1;
-		Color tempAssign9 = glow.renderer.material.color;
-		float tempAssign8;
-		float tempAssign7;
-		tempAssign9.a = tempAssign7 = (tempAssign8 = tempAssign6);
-		Color tempAssign11;
-		glow.renderer.material.color = tempAssign11 = tempAssign9;
+		Color glowColor = glow.renderer.material.color;
+		glowColor.a = 1;
+		glow.renderer.material.color = glowColor;
 		Game1Var.cameraFX.Burst(5);
 		Game1Var.soundApplause.audio.Play();
 		Game1Var.soundCheer.audio.Play();
