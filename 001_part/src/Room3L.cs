@@ -29,29 +29,21 @@ public class Room3L : MonoBehaviour
 		if (hover) {
 			change = Mathf.Lerp(light1.renderer.material.color.a, 1, 0.02f);
 			color = light1.renderer.material.color;
-			float alpha;
-			color.a = alpha = change;
-			Color applied;
-			light1.renderer.material.color = applied = color;
+			color.a = change;
+			light1.renderer.material.color = color;
 			change2 = Mathf.Lerp(light2.renderer.material.color.a, 1, 0.02f);
 			color2 = light2.renderer.material.color;
-			float alpha2;
-			color2.a = alpha2 = change2;
-			Color applied2;
-			light2.renderer.material.color = applied2 = color2;
+			color2.a = change2;
+			light2.renderer.material.color = color2;
 		} else {
 			change3 = Mathf.Lerp(light1.renderer.material.color.a, 0, 0.1f);
 			color3 = light1.renderer.material.color;
-			float alpha;
-			color3.a = alpha = change3;
-			Color applied;
-			light1.renderer.material.color = applied = color3;
+			color3.a = change3;
+			light1.renderer.material.color = color3;
 			change4 = Mathf.Lerp(light2.renderer.material.color.a, 0, 0.1f);
 			color4 = light2.renderer.material.color;
-			float alpha2;
-			color4.a = alpha2 = change4;
-			Color applied2;
-			light2.renderer.material.color = applied2 = color4;
+			color4.a = change4;
+			light2.renderer.material.color = color4;
 		}
 	}
 

@@ -13,10 +13,8 @@ public class Room4Book : MonoBehaviour
 		// The book starts fully transparent.
 		float num = 0;
 		Color color = ((Component) this).renderer.material.color;
-		float color1;
-		color.a = color1 = num;
-		Color color2;
-		((Component) this).renderer.material.color = color2 = color;
+		color.a = num;
+		((Component) this).renderer.material.color = color;
 	}
 
 	public virtual void Update()
@@ -30,20 +28,16 @@ public class Room4Book : MonoBehaviour
 		if (hovering) {
 			change = Mathf.Lerp(((Component) this).renderer.material.color.a, 0.2f, 0.13f);
 			color = ((Component) this).renderer.material.color;
-			float color1;
-			color.a = color1 = change;
-			Color applied;
-			((Component) this).renderer.material.color = applied = color;
+			color.a = change;
+			((Component) this).renderer.material.color = color;
 			// While hovered, the book keeps the trigger's timer at 0.05 s, which blocks the
 			// trigger's Open and Close.
 			script.book = 0.05f;
 		} else {
 			change2 = Mathf.Lerp(((Component) this).renderer.material.color.a, 0, 0.13f);
 			color2 = ((Component) this).renderer.material.color;
-			float color1;
-			color2.a = color1 = change2;
-			Color applied;
-			((Component) this).renderer.material.color = applied = color2;
+			color2.a = change2;
+			((Component) this).renderer.material.color = color2;
 		}
 	}
 

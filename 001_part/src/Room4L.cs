@@ -19,17 +19,13 @@ public class Room4L : MonoBehaviour
 		if (hover) {
 			change = Mathf.Lerp(light1.renderer.material.color.a, 0.4f, 0.02f);
 			color = light1.renderer.material.color;
-			float color1;
-			color.a = color1 = change;
-			Color applied;
-			light1.renderer.material.color = applied = color;
+			color.a = change;
+			light1.renderer.material.color = color;
 		} else {
 			change2 = Mathf.Lerp(light1.renderer.material.color.a, 0, 0.1f);
 			color2 = light1.renderer.material.color;
-			float color1;
-			color2.a = color1 = change2;
-			Color applied;
-			light1.renderer.material.color = applied = color2;
+			color2.a = change2;
+			light1.renderer.material.color = color2;
 		}
 	}
 
