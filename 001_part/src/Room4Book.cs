@@ -11,9 +11,8 @@ public class Room4Book : MonoBehaviour
 	public virtual void Start()
 	{
 		// The book starts fully transparent.
-		float num = 0;
 		Color color = ((Component) this).renderer.material.color;
-		color.a = num;
+		color.a = 0;
 		((Component) this).renderer.material.color = color;
 	}
 
