@@ -63,7 +63,7 @@ public class Room1L : MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseUpAsButton()
 	{
-		((Component) Camera.main).SendMessage("fadeOutLevel", "menu");
+		Camera.main.SendMessage("fadeOutLevel", "menu");
 	}
 
 }

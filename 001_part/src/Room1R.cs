@@ -30,7 +30,7 @@ public class Room1R : MonoBehaviour
 	public virtual void OnMouseUpAsButton()
 	{
 		creak.audio.Play();
-		((Component) Camera.main).SendMessage("fadeOutLevel", "secret2");
+		Camera.main.SendMessage("fadeOutLevel", "secret2");
 	}
 
 }

@@ -9,7 +9,7 @@ public class Room2L : MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseUpAsButton()
 	{
-		((Component) Camera.main).SendMessage("fadeOutLevel", "secret1");
+		Camera.main.SendMessage("fadeOutLevel", "secret1");
 	}
 
 }

@@ -62,7 +62,7 @@ public class Room2R : MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseUpAsButton()
 	{
-		((Component) Camera.main).SendMessage("fadeOutLevel", "secret3");
+		Camera.main.SendMessage("fadeOutLevel", "secret3");
 	}
 
 }

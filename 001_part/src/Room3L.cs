@@ -62,7 +62,7 @@ public class Room3L : MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseUpAsButton()
 	{
-		((Component) Camera.main).SendMessage("fadeOutLevel", "secret2");
+		Camera.main.SendMessage("fadeOutLevel", "secret2");
 	}
 
 }

@@ -9,7 +9,7 @@ public class Room3R : MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseUpAsButton()
 	{
-		((Component) Camera.main).SendMessage("fadeOutLevel", "secret4");
+		Camera.main.SendMessage("fadeOutLevel", "secret4");
 	}
 
 }

@@ -9,7 +9,7 @@ public class Room3Screen : MonoBehaviour
 
 	public virtual void Start()
 	{
-		((Component) this).renderer.material.mainTexture = blackT;
+		renderer.material.mainTexture = blackT;
 		// After one second of black, the screen loops through 1.4 s of a random scene at volume
 		// 0.1 and 0.6 s of black at full volume.
 		Invoke("TurnOn", 1);
@@ -20,15 +20,15 @@ public class Room3Screen : MonoBehaviour
 	/// </summary>
 	public virtual void TurnOn()
 	{
-		((Component) this).renderer.material.mainTexture = scenes[UnityEngine.Random.Range(0, scenes.Length)];
-		((Component) this).audio.volume = 0.1f;
+		renderer.material.mainTexture = scenes[UnityEngine.Random.Range(0, scenes.Length)];
+		audio.volume = 0.1f;
 		Invoke("TurnOff", 1.4f);
 	}
 
 	public virtual void TurnOff()
 	{
-		((Component) this).renderer.material.mainTexture = blackT;
-		((Component) this).audio.volume = 1;
+		renderer.material.mainTexture = blackT;
+		audio.volume = 1;
 		Invoke("TurnOn", 0.6f);
 	}
 

@@ -11,9 +11,9 @@ public class Room4Book : MonoBehaviour
 	public virtual void Start()
 	{
 		// The book starts fully transparent.
-		Color color = ((Component) this).renderer.material.color;
+		Color color = renderer.material.color;
 		color.a = 0;
-		((Component) this).renderer.material.color = color;
+		renderer.material.color = color;
 	}
 
 	public virtual void Update()
@@ -25,18 +25,18 @@ public class Room4Book : MonoBehaviour
 		// Hover fades the book toward alpha 0.2, and leaving fades it to zero, each closing 13% of
 		// the gap per frame.
 		if (hovering) {
-			change = Mathf.Lerp(((Component) this).renderer.material.color.a, 0.2f, 0.13f);
-			color = ((Component) this).renderer.material.color;
+			change = Mathf.Lerp(renderer.material.color.a, 0.2f, 0.13f);
+			color = renderer.material.color;
 			color.a = change;
-			((Component) this).renderer.material.color = color;
+			renderer.material.color = color;
 			// While hovered, the book keeps the trigger's timer at 0.05 s, which blocks the
 			// trigger's Open and Close.
 			script.book = 0.05f;
 		} else {
-			change2 = Mathf.Lerp(((Component) this).renderer.material.color.a, 0, 0.13f);
-			color2 = ((Component) this).renderer.material.color;
+			change2 = Mathf.Lerp(renderer.material.color.a, 0, 0.13f);
+			color2 = renderer.material.color;
 			color2.a = change2;
-			((Component) this).renderer.material.color = color2;
+			renderer.material.color = color2;
 		}
 	}
 
@@ -52,7 +52,7 @@ public class Room4Book : MonoBehaviour
 
 	public virtual void OnMouseDown()
 	{
-		((Component) Camera.main).SendMessage("fadeOutLevel", "secretBook");
+		Camera.main.SendMessage("fadeOutLevel", "secretBook");
 	}
 
 	public virtual void Main()

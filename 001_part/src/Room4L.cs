@@ -44,7 +44,7 @@ public class Room4L : MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseUpAsButton()
 	{
-		((Component) Camera.main).SendMessage("fadeOutLevel", "secret3");
+		Camera.main.SendMessage("fadeOutLevel", "secret3");
 	}
 
 }

@@ -32,7 +32,7 @@ public class Room4Trigger : MonoBehaviour
 	public virtual void Open()
 	{
 		if (!(book > 0)) {
-			((Component) this).audio.Play();
+			audio.Play();
 			lighted.active = true;
 		}
 	}
@@ -40,7 +40,7 @@ public class Room4Trigger : MonoBehaviour
 	public virtual void Close()
 	{
 		if (!(book > 0)) {
-			((Component) this).audio.Play();
+			audio.Play();
 			lighted.active = false;
 		}
 	}

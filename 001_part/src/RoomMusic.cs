@@ -13,10 +13,10 @@ public class RoomMusic : MonoBehaviour
 		// A copy that finds the flag already set destroys itself, so only the first music object
 		// persists across scene loads.
 		if (instance == boolTrue) {
-			UnityEngine.Object.Destroy(((Component) this).gameObject);
+			UnityEngine.Object.Destroy(gameObject);
 		}
 		instance = true;
-		UnityEngine.Object.DontDestroyOnLoad(((Component) this).gameObject);
+		UnityEngine.Object.DontDestroyOnLoad(gameObject);
 	}
 
 	public virtual void Update()
@@ -24,20 +24,20 @@ public class RoomMusic : MonoBehaviour
 		// Music stops in "menu" and "secretBook". Clearing the flag lets the next copy survive.
 		if (Application.loadedLevelName == "menu" || Application.loadedLevelName == "secretBook") {
 			instance = false;
-			UnityEngine.Object.Destroy(((Component) this).gameObject);
+			UnityEngine.Object.Destroy(gameObject);
 		}
 		// Volume rises from 0.25 in secret4 to 1 in secret1.
 		if (Application.loadedLevelName == "secret4") {
-			((Component) this).audio.volume = 0.25f;
+			audio.volume = 0.25f;
 		}
 		if (Application.loadedLevelName == "secret3") {
-			((Component) this).audio.volume = 0.5f;
+			audio.volume = 0.5f;
 		}
 		if (Application.loadedLevelName == "secret2") {
-			((Component) this).audio.volume = 0.75f;
+			audio.volume = 0.75f;
 		}
 		if (Application.loadedLevelName == "secret1") {
-			((Component) this).audio.volume = 1;
+			audio.volume = 1;
 		}
 	}
 
