@@ -9,10 +9,9 @@ public class RoomMusic : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		bool boolTrue = true;
 		// A copy that finds the flag already set destroys itself, so only the first music object
 		// persists across scene loads.
-		if (instance == boolTrue) {
+		if (instance) {
 			UnityEngine.Object.Destroy(gameObject);
 		}
 		instance = true;
