@@ -4,7 +4,7 @@ using UnityEngine;
 public class ParticleDeath : MonoBehaviour
 {
 	ParticleSystem ps;
-	public string pool = default(string);
+	public string pool;
 	
 	public virtual void Start()
 	{
