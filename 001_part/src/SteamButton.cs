@@ -46,9 +46,8 @@ public class SteamButton : MonoBehaviour {
 	
 	void InitText(){
 		for (int i = 0; i < 12; i++){
-			float yPos = 0;
 			// Twelve lines 1.2 units apart downward from y 0.53723, just in front of box.
-			yPos = 0.53723f - i*1.2f;
+			float yPos = 0.53723f - i*1.2f;
 			textList[i] = (GameObject) Instantiate(steamText, new Vector3(-18.5f, yPos, box.transform.position.z - 0.5f), Quaternion.Euler (0, 0, 0));
 			((TextMesh)textList[i].GetComponent(typeof(TextMesh))).text = stringList[i];
 			textList[i].transform.parent = box.transform;

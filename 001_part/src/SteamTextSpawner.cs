@@ -135,8 +135,7 @@ public class SteamTextSpawner : MonoBehaviour
 	//Enable the button
 	public void Button()
 	{
-		SteamButton script = null;
-		script = (SteamButton)button.GetComponent(typeof(SteamButton));
+		SteamButton script = (SteamButton)button.GetComponent(typeof(SteamButton));
 		// The button gets the time-stamped messages.
 		script.stringList = stringList;
 		script.on = true;
