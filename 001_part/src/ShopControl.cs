@@ -239,7 +239,7 @@ public class ShopControl : MonoBehaviour {
 	/// </summary>
 	public void Buy(){
 		Game1SaveData.totalGold -= currcost;
-		upgradeScript.upgradesList[((ShopBuyButton)selectedItem.GetComponent(typeof(ShopBuyButton))).upgrade.num].level = ((upgradeScript.upgradesList[((ShopBuyButton)selectedItem.GetComponent(typeof(ShopBuyButton))).upgrade.num].level + 1));
+		upgradeScript.upgradesList[((ShopBuyButton)selectedItem.GetComponent(typeof(ShopBuyButton))).upgrade.num].level = upgradeScript.upgradesList[((ShopBuyButton)selectedItem.GetComponent(typeof(ShopBuyButton))).upgrade.num].level + 1;
 		upgradeScript.itemList[(((ShopBuyButton)selectedItem.GetComponent(typeof(ShopBuyButton))).number - 1)].bought = true;
 	}
 	
@@ -248,10 +248,9 @@ public class ShopControl : MonoBehaviour {
 	/// its own line. Example: "a bb" at 3 gives "a\nbb".
 	/// </summary>
 	string BreakLine(string input, int length){
-		string[] words = {};
 		string output = "";
 		string carry = "";
-		words = input.Split(" "[0]);
+		string[] words = input.Split(" "[0]);
 		
 		foreach (string item in words){
 			string temp = carry + " " + item;
