@@ -150,21 +150,21 @@ public class TeleporterTest : MonoBehaviour {
     /// Looks the locations up again by child name. A missing child leaves its field null.
     /// </summary>
     public virtual void FindRooms() {
-		room1 = ((Transform) transform.Find("ClassroomLoc1"));
-		room2 = ((Transform) transform.Find("ClassroomLoc2"));
-		room3 = ((Transform) transform.Find("ClassroomLoc3"));
-		room7 = ((Transform) transform.Find("ClassroomLoc7"));
-		room8 = ((Transform) transform.Find("ClassroomLoc8"));
-		room9 = ((Transform) transform.Find("ClassroomLoc9"));
+		room1 = transform.Find("ClassroomLoc1");
+		room2 = transform.Find("ClassroomLoc2");
+		room3 = transform.Find("ClassroomLoc3");
+		room7 = transform.Find("ClassroomLoc7");
+		room8 = transform.Find("ClassroomLoc8");
+		room9 = transform.Find("ClassroomLoc9");
 	}
 	
 	  public virtual void Main() {
-		room1 = ((Transform) transform.Find("ClassroomLoc1"));
-		room2 = ((Transform) transform.Find("ClassroomLoc2"));
-		room3 = ((Transform) transform.Find("ClassroomLoc3"));
-		room7 = ((Transform) transform.Find("ClassroomLoc7"));
-		room8 = ((Transform) transform.Find("ClassroomLoc8"));
-		room9 = ((Transform) transform.Find("ClassroomLoc9"));
+		room1 = transform.Find("ClassroomLoc1");
+		room2 = transform.Find("ClassroomLoc2");
+		room3 = transform.Find("ClassroomLoc3");
+		room7 = transform.Find("ClassroomLoc7");
+		room8 = transform.Find("ClassroomLoc8");
+		room9 = transform.Find("ClassroomLoc9");
 		
 		oldSide=0;
     }
