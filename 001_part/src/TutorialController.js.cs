@@ -115,10 +115,9 @@ public class TutorialController : MonoBehaviour {
 					this.BGM = GameObject.FindGameObjectWithTag ("BGM");
 					this.BGM.audio.volume = 1;
 				}
-				var alpha = (float)0;
-				Color tempColor = pauseOverlay.renderer.material.color;
-				tempColor.a = alpha;
-				pauseOverlay.renderer.material.color = tempColor;
+				Color overlayColor = pauseOverlay.renderer.material.color;
+				overlayColor.a = 0;
+				pauseOverlay.renderer.material.color = overlayColor;
 				Camera.main.GetComponent<CameraFX> ().sat = 0.8f;
 			}
 		}
@@ -142,28 +141,25 @@ public class TutorialController : MonoBehaviour {
 		// not tracked.
 		if (!actTit || !actPow || !actHaz) {
 			if (!actTit) {
-				GameObject[] findTit = null;
-				findTit = GameObject.FindGameObjectsWithTag ("House");
-				for (int i = 0, j = findTit.Length; i < j; i++) {
+				GameObject[] houses = GameObject.FindGameObjectsWithTag ("House");
+				for (int i = 0; i < houses.Length; i++) {
 					// Only the first House whose titan flag is set is used.
-					if (findTit [i].GetComponent<House> ().titan) {
-						objTit = findTit [i];
+					if (houses [i].GetComponent<House> ().titan) {
+						objTit = houses [i];
 						actTit = true;
 						break;
 					}
 				}
 			}
 			if (!actPow) {
-				GameObject findPow = null;
-				findPow = GameObject.FindGameObjectWithTag ("Powerup");
+				GameObject findPow = GameObject.FindGameObjectWithTag ("Powerup");
 				if (findPow != null) {
 					objPow = findPow;
 					actPow = true;
 				}
 			}
 			if (!actHaz) {
-				GameObject findHaz = null;
-				findHaz = GameObject.FindGameObjectWithTag ("Hazard");
+				GameObject findHaz = GameObject.FindGameObjectWithTag ("Hazard");
 				if (findHaz != null) {
 					objHaz = findHaz;
 					actHaz = true;
@@ -180,10 +176,9 @@ public class TutorialController : MonoBehaviour {
 		// fixedDeltaTime is left at its default of 0.02 even while paused.
 		Time.timeScale = 0F;
 		Time.fixedDeltaTime = 0.02F;
-		var alpha = (float)0.5;
-		Color tempColor = pauseOverlay.renderer.material.color;
-		tempColor.a = alpha;
-		pauseOverlay.renderer.material.color = tempColor;
+		Color overlayColor = pauseOverlay.renderer.material.color;
+		overlayColor.a = 0.5f;
+		pauseOverlay.renderer.material.color = overlayColor;
 		Camera.main.GetComponent<CameraFX> ().sat = 0;
 		Camera.mainCamera.audio.volume = 0.4f;
 		if (GameObject.FindGameObjectWithTag ("BGM") != null) {
