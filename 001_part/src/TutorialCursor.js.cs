@@ -15,13 +15,9 @@ public class TutorialCursor : MonoBehaviour {
 
 	public void Update () {
 		// A 4% step per frame means the pulse never fully reaches its target before it flips.
-		float tempX = Mathf.Lerp (this.transform.localScale.x, scale, 0.04f);
 		Vector3 localScale = this.transform.localScale;
-		localScale.x = tempX;
-		this.transform.localScale = localScale;
-		float tempY = Mathf.Lerp (this.transform.localScale.y, scale, 0.04f);
-		localScale = this.transform.localScale;
-		localScale.y = tempY;
+		localScale.x = Mathf.Lerp (localScale.x, scale, 0.04f);
+		localScale.y = Mathf.Lerp (localScale.y, scale, 0.04f);
 		this.transform.localScale = localScale;
 	}
 
