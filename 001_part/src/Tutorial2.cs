@@ -11,9 +11,9 @@ public class Tutorial2 : MonoBehaviour {
 	
     public virtual void Start(){
 		
-		Color i = renderer.material.color;
-        i.a= 0;
-		renderer.material.color = i;
+		Color color = renderer.material.color;
+        color.a= 0;
+		renderer.material.color = color;
 		
 	}
 	
@@ -25,10 +25,9 @@ public class Tutorial2 : MonoBehaviour {
 		if(timer>12){
 			if(shift==false || c==false || rmb==false){
 				if(renderer.material.color.a<1){
-					float a = renderer.material.color.a+0.01f;
-					Color i = renderer.material.color;
-					i.a = a;
-					renderer.material.color = i;
+					Color color = renderer.material.color;
+					color.a = color.a+0.01f;
+					renderer.material.color = color;
 				}
 				
 				if(Input.GetKeyDown("c")){
@@ -46,10 +45,9 @@ public class Tutorial2 : MonoBehaviour {
 		// Once all three are pressed, or after 30 seconds, alpha drops by 0.02 per frame and the
 		// object is destroyed 2 seconds later.
 		if( (rmb && shift && c) || timer>30 ) {
-			float a = renderer.material.color.a-0.02f;
-			Color i = renderer.material.color;
-			i.a = a;
-			renderer.material.color = i;
+			Color color = renderer.material.color;
+			color.a = color.a-0.02f;
+			renderer.material.color = color;
 			Invoke("Die",2);
 		}
     }
