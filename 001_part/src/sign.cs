@@ -16,7 +16,7 @@ public class sign : MonoBehaviour {
 	// Use this for initialization
 	public virtual void Start() {
 		if(num != 0) //Load the sign's image by its number
-			((Renderer)this.renderer).material.mainTexture = (Texture)Resources.Load("sign" + num);
+			this.renderer.material.mainTexture = (Texture)Resources.Load("sign" + num);
 	}
 
 	// Update is called once per frame
@@ -25,10 +25,10 @@ public class sign : MonoBehaviour {
 		if(!mirrorHandle.held) {
 			// Only x distance is used, since the signs are lined up along x.
 			distance = Mathf.Abs(this.transform.position.x - player.transform.position.x);
-			if(distance <= 6.5) ((Renderer)this.renderer).material.color = Color.Lerp(((Renderer)this.renderer).material.color, new Color(1, 1, 1), 0.01f);
-			else if(distance <= 19) ((Renderer)this.renderer).material.color = Color.Lerp(((Renderer)this.renderer).material.color, new Color(1, 1, 1), 0.01f);
-			else if(distance <= 30) ((Renderer)this.renderer).material.color = Color.Lerp(((Renderer)this.renderer).material.color, new Color(1, 1, 1), 0.02f);
-			else ((Renderer)this.renderer).material.color = Color.Lerp(((Renderer)this.renderer).material.color, new Color(0.05f, 0.05f, 0.05f), 0.01f);
+			if(distance <= 6.5) this.renderer.material.color = Color.Lerp(this.renderer.material.color, new Color(1, 1, 1), 0.01f);
+			else if(distance <= 19) this.renderer.material.color = Color.Lerp(this.renderer.material.color, new Color(1, 1, 1), 0.01f);
+			else if(distance <= 30) this.renderer.material.color = Color.Lerp(this.renderer.material.color, new Color(1, 1, 1), 0.02f);
+			else this.renderer.material.color = Color.Lerp(this.renderer.material.color, new Color(0.05f, 0.05f, 0.05f), 0.01f);
 		}
 		else {
 			//Since the signs follow the mirror slower as well, begin to fade to black change when far away
@@ -36,8 +36,8 @@ public class sign : MonoBehaviour {
 				// While the mirror is held, distance is measured from x = 8.5 instead of from the
 				// player.
 				distance = Mathf.Abs(this.transform.position.x - 8.5f);
-				if(distance <= newDist) ((Renderer)this.renderer).material.color = Color.Lerp(((Renderer)this.renderer).material.color, new Color(1, 1, 1), 0.03f);
-				else ((Renderer)this.renderer).material.color = Color.Lerp(((Renderer)this.renderer).material.color, new Color(0.03f, 0.03f, 0.03f), 0.01f);
+				if(distance <= newDist) this.renderer.material.color = Color.Lerp(this.renderer.material.color, new Color(1, 1, 1), 0.03f);
+				else this.renderer.material.color = Color.Lerp(this.renderer.material.color, new Color(0.03f, 0.03f, 0.03f), 0.01f);
 			}
 			else {
 				//Spread the lit range outwards once the mirror stops
@@ -47,8 +47,8 @@ public class sign : MonoBehaviour {
 				newDist += (3 + acc) * Time.deltaTime;
 				acc += 3.25f * Time.deltaTime;
 
-				if(distance <= newDist) ((Renderer)this.renderer).material.color = Color.Lerp(((Renderer)this.renderer).material.color, new Color(1, 1, 1), 0.03f);
-				else ((Renderer)this.renderer).material.color = Color.Lerp(((Renderer)this.renderer).material.color, new Color(0.03f, 0.03f, 0.03f), 0.01f);
+				if(distance <= newDist) this.renderer.material.color = Color.Lerp(this.renderer.material.color, new Color(1, 1, 1), 0.03f);
+				else this.renderer.material.color = Color.Lerp(this.renderer.material.color, new Color(0.03f, 0.03f, 0.03f), 0.01f);
 			}
 		}
 	}

@@ -32,8 +32,8 @@ public class signLight : MonoBehaviour {
 		else playerStand = 1;
 
 		//Fade in/out, check a frame
-		if(playerStand == group) ((Renderer)this.renderer).materials[6].color = Color.Lerp(((Renderer)this.renderer).materials[6].color, new Color(0.5f, 0.5f, 0.5f), 0.1f);
-		else ((Renderer)this.renderer).materials[6].color = Color.Lerp(((Renderer)this.renderer).materials[6].color, new Color(0.05f, 0.05f, 0.05f), 0.1f);
+		if(playerStand == group) this.renderer.materials[6].color = Color.Lerp(this.renderer.materials[6].color, new Color(0.5f, 0.5f, 0.5f), 0.1f);
+		else this.renderer.materials[6].color = Color.Lerp(this.renderer.materials[6].color, new Color(0.05f, 0.05f, 0.05f), 0.1f);
 	}
 
 	public virtual void Main() {
