@@ -27,8 +27,6 @@ public class BackgroundPopUp : MonoBehaviour
 		pop.active = true;
 		Rect inset = pop.guiTexture.pixelInset;
 		inset.x = poppos.x;
-		pop.guiTexture.pixelInset = inset;
-		inset = pop.guiTexture.pixelInset;
 		inset.y = poppos.y - 134;
 		pop.guiTexture.pixelInset = inset;
 		// The popup opens below and right of the cursor; past the right edge it shifts 117 left,

@@ -53,8 +53,6 @@ public class HomeButton : MonoBehaviour
 		pop.active = true;
 		Rect inset = pop.guiTexture.pixelInset;
 		inset.x = poppos.x;
-		pop.guiTexture.pixelInset = inset;
-		inset = pop.guiTexture.pixelInset;
 		// Opens with its bottom 178 pixels below the cursor, with no screen-edge checks.
 		inset.y = poppos.y - 178;
 		pop.guiTexture.pixelInset = inset;

@@ -9,21 +9,13 @@ public class Win95Note : MonoBehaviour
 	public virtual void  Start (){
 		Screen.showCursor = false;
 		// Stretches the note and its flash to cover the whole screen at the current resolution.
-		var xPos = Screen.width;
 		Rect inset = guiTexture.pixelInset;
-		inset.width = xPos;
+		inset.width = Screen.width;
+		inset.height = Screen.height;
 		guiTexture.pixelInset = inset;
-		var yPos = Screen.height;
-		inset = guiTexture.pixelInset;
-		inset.height = yPos;
-		guiTexture.pixelInset = inset;
-		var xPos2 = Screen.width;
 		Rect flshInset = flsh.guiTexture.pixelInset;
-		flshInset.width = xPos2;
-		flsh.guiTexture.pixelInset = flshInset;
-		var yPos2 = Screen.height;
-		flshInset = flsh.guiTexture.pixelInset;
-		flshInset.height = yPos2;
+		flshInset.width = Screen.width;
+		flshInset.height = Screen.height;
 		flsh.guiTexture.pixelInset = flshInset;
 		FlashOff();
 	}
