@@ -16,7 +16,7 @@ public class HomeButton : MonoBehaviour
 	
 	public virtual void  Update (){
 		// A click outside both this button and its popup drops the highlight.
-		if(!hover && !(pop.GetComponent<PopUpCloser>()).hover){
+		if(!hover && !pop.GetComponent<PopUpCloser>().hover){
 			if(Input.GetMouseButtonDown(0) || Input.GetMouseButtonDown(1))
 				guiTexture.texture = after;
 		}
