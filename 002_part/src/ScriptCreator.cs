@@ -16,7 +16,7 @@ public class ScriptCreator : MonoBehaviour {
 	}
 	
 	void Start () {
-	chapter=default(Chapter);
+	chapter=null;
 	}
 	
 	
@@ -43,39 +43,38 @@ public class ScriptCreator : MonoBehaviour {
 	result.pages=new System.Collections.Generic.List<Page>();
 	
 	
-     foreach (string rawPagesTemp in rawPages) {
+     foreach (string rawPage in rawPages) {
 	 // Text before the first marker splits off as an empty string and is skipped.
-	 if (rawPagesTemp == string.Empty) { 
+	 if (rawPage == string.Empty) { 
 	 continue;
 	 }
-	 Page temp= new Page();
+	 Page page= new Page();
 //Get CG & BGM
-	string tempA = rawPagesTemp.Split(new string[] {".CG "}, System.StringSplitOptions.None)[0];
-	string tempB;
-	string tempC = rawPagesTemp.Split(new string[] {".CG "}, System.StringSplitOptions.None)[1];
-	temp.cg = (Texture2D) Resources.Load("CG" + tempA, typeof(Texture2D));
+	string cgName = rawPage.Split(new string[] {".CG "}, System.StringSplitOptions.None)[0];
+	string rest = rawPage.Split(new string[] {".CG "}, System.StringSplitOptions.None)[1];
+	page.cg = (Texture2D) Resources.Load("CG" + cgName, typeof(Texture2D));
 	
-	tempB = tempC.Split(new string[] {".BGM"}, System.StringSplitOptions.None)[0];
-	Debug.Log(tempB);
-	tempC = tempC.Split(new string[] {".BGM"}, System.StringSplitOptions.None)[1];
-	temp.bgm = (AudioClip) Resources.Load("BGM" + tempB, typeof(AudioClip));
+	string bgmName = rest.Split(new string[] {".BGM"}, System.StringSplitOptions.None)[0];
+	Debug.Log(bgmName);
+	rest = rest.Split(new string[] {".BGM"}, System.StringSplitOptions.None)[1];
+	page.bgm = (AudioClip) Resources.Load("BGM" + bgmName, typeof(AudioClip));
 	//Get Lines
 	
 	
-	string[] lineTemp = tempC.Split(new string[] {"\r\n", "\n"}, System.StringSplitOptions.None);
-	temp.lines=new System.Collections.Generic.List<string>();
+	string[] lines = rest.Split(new string[] {"\r\n", "\n"}, System.StringSplitOptions.None);
+	page.lines=new System.Collections.Generic.List<string>();
 	// Blank lines are dropped, so they never become empty text lines.
-	foreach (string loadingTemp in lineTemp) {
-			if (loadingTemp != string.Empty) {
-			temp.lines.Add(loadingTemp);
+	foreach (string line in lines) {
+			if (line != string.Empty) {
+			page.lines.Add(line);
 			}
 		}
 	 
 	 
-	 temp2=temp.lines;
+	 temp2=page.lines;
 	 
 	 //End
-	 result.pages.Add(temp);
+	 result.pages.Add(page);
 	 }
 	
 	
