@@ -108,12 +108,12 @@ public class PagePrinter : MonoBehaviour {
 		newLine.guiText.pixelOffset=new Vector2(-300, lineStartHeight);
 		newLine.guiText.text=BreakLine(currChapter.pages[pageCounter].lines[lineCounter], 90);
 		
-		GameObject newLine2=Instantiate(logLine, new Vector3(0.5f,0.5f,0f), Quaternion.identity) as GameObject;
-		newLine2.transform.parent=log.transform;
-		logText.Add(newLine2);
-		newLine2.guiText.pixelOffset=new Vector2(-300, logStart);
-		newLine2.guiText.text=BreakLine(currChapter.pages[pageCounter].lines[lineCounter], 90);
-		newLine2.guiText.material.color=new Color(0.9f,0.9f,0.7f,0.8f);
+		GameObject newLogLine=Instantiate(logLine, new Vector3(0.5f,0.5f,0f), Quaternion.identity) as GameObject;
+		newLogLine.transform.parent=log.transform;
+		logText.Add(newLogLine);
+		newLogLine.guiText.pixelOffset=new Vector2(-300, logStart);
+		newLogLine.guiText.text=BreakLine(currChapter.pages[pageCounter].lines[lineCounter], 90);
+		newLogLine.guiText.material.color=new Color(0.9f,0.9f,0.7f,0.8f);
 		
 		// Each line takes 30 px plus 15 px per extra wrapped row, as counted by BreakLine just
 		// above.
@@ -122,8 +122,8 @@ public class PagePrinter : MonoBehaviour {
 		lineCounter++;
 		// Every log line, including the new one, moves up by the new line's height so the newest
 		// sits at logStart.
-		foreach (GameObject temp in logText) {
-		temp.guiText.pixelOffset=new Vector2(temp.guiText.pixelOffset.x, temp.guiText.pixelOffset.y) + new Vector2(0, (30 + (15 * lineRows)));
+		foreach (GameObject line in logText) {
+		line.guiText.pixelOffset+=new Vector2(0, 30 + (15 * lineRows));
 		}
 		// The first line is not added to logHeight, because firstLine is still false when it is
 		// printed.
@@ -137,9 +137,9 @@ public class PagePrinter : MonoBehaviour {
 	changingPage=true;
 	controlScript.changing=true;
 	
-	GameObject[] destroy=GameObject.FindGameObjectsWithTag("Text Line");
-	foreach (GameObject temp in destroy) {
-		Destroy(temp);
+	GameObject[] textLines=GameObject.FindGameObjectsWithTag("Text Line");
+	foreach (GameObject line in textLines) {
+		Destroy(line);
 	}
 	
 	lineCounter=0;
