@@ -25,9 +25,9 @@ public class AutoType : MonoBehaviour {
 		// A line starting with "G: " is shown without the prefix and tinted peach; other lines
 		// stay white.
 		string[] parts = message.Split(new string[] {"G: "}, System.StringSplitOptions.None);
-		string temp = parts.Length > 1 ? parts[1] : null;
-		if (temp != null) {
-		guiText.text = temp;
+		string girlLine = parts.Length > 1 ? parts[1] : null;
+		if (girlLine != null) {
+		guiText.text = girlLine;
 		girl = true;
 		}
 		if (girl) {

@@ -86,8 +86,8 @@ public bool changing;
 	
 	void CloseLog () {
 		// Undoes the scroll offset so the log opens at the bottom again next time.
-		foreach (GameObject temp in logText) {
-		temp.guiText.pixelOffset+=new Vector2(0, currScroll);
+		foreach (GameObject line in logText) {
+		line.guiText.pixelOffset+=new Vector2(0, currScroll);
 		}
 		currScroll=0;
 		text.active=true;
@@ -105,8 +105,8 @@ public bool changing;
 	if ((currScroll < scrollHeight && scrollMod > 0) || (currScroll > 0 && scrollMod < 0)) {
 		currScroll+=scrollMod;
 		Vector2 scroll = new Vector2(0, scrollMod);
-		foreach (GameObject temp in logText) {
-			temp.guiText.pixelOffset-=scroll;
+		foreach (GameObject line in logText) {
+			line.guiText.pixelOffset-=scroll;
 		}
 	}
 	}
