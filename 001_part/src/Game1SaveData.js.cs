@@ -108,7 +108,7 @@ public class Game1SaveData : MonoBehaviour {
 		for (int i = 0, j = upgradesList.Length; i < j; i++) {
 			upgradesList[i].num = i;
 			upgradesList[i].name = nameList[i];
-			upgradesList[i].icon = (Texture)Resources.Load ((Boo.Lang.Runtime.RuntimeServices.op_Addition ("Icon", i)));
+			upgradesList[i].icon = (Texture)Resources.Load ("Icon" + i);
 			upgradesList[i].blurb = blurbList[i];
 			upgradesList[i].blurbLvl = blurbLvlList[i];
 			upgradesList[i].active = activeList[i];
@@ -191,10 +191,8 @@ public class Game1SaveData : MonoBehaviour {
 	}
 
 	public void SaveGame1 () {
-		byte[] objectTreeBytes = null;
-		objectTreeBytes = LevelSerializer.SaveObjectTree (gameObject);
-		string saveDataStr = null;
-		saveDataStr = Convert.ToBase64String (objectTreeBytes);
+		byte[] objectTreeBytes = LevelSerializer.SaveObjectTree (gameObject);
+		string saveDataStr = Convert.ToBase64String (objectTreeBytes);
 		PlayerPrefs.SetString ("Game1SaveDataString", saveDataStr);
 	}
 

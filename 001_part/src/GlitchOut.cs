@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -20,7 +19,7 @@ public class GlitchOut : MonoBehaviour
 	{
 		for (int i = 0; i < 16; i += 1) {
 			// Loads "glitched-image (0)" through "glitched-image (15)" from Resources.
-			img[i] = (Texture2D) UnityEngine.Resources.Load(RuntimeServices.op_Addition(RuntimeServices.op_Addition("glitched-image (", i.ToString()), ")"));
+			img[i] = (Texture2D) UnityEngine.Resources.Load("glitched-image (" + i + ")");
 		}
 		timer = 0;
 		timer2 = 0;
@@ -45,13 +44,13 @@ public class GlitchOut : MonoBehaviour
 
 	public virtual void Change()
 	{
-		((Component) this).renderer.material.mainTexture = img[UnityEngine.Random.Range(0, 16)];
+		renderer.material.mainTexture = img[UnityEngine.Random.Range(0, 16)];
 		timer = UnityEngine.Random.Range(0.2f, 2.0f);
 	}
 
 	public virtual void TurnOn()
 	{
-		((Component) this).renderer.enabled = true;
+		renderer.enabled = true;
 		// Each flash stays visible for 0.05 to 0.5 s. The next one comes after 0.1 to 3 s, scaled
 		// by acc.
 		Invoke("TurnOff", UnityEngine.Random.Range(0.05f, 0.5f));
@@ -60,7 +59,7 @@ public class GlitchOut : MonoBehaviour
 
 	public virtual void TurnOff()
 	{
-		((Component) this).renderer.enabled = false;
+		renderer.enabled = false;
 	}
 
 	public virtual void Main()

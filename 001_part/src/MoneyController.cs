@@ -1,5 +1,4 @@
 using System;
-using UnityScript.Lang;
 using UnityEngine;
 [Serializable]
 public class MoneyController : MonoBehaviour
