@@ -21,23 +21,23 @@ public class Game1GUILevel : MonoBehaviour
 		// Alpha eases 10% per frame toward 1 and never falls back, even if the level drops.
 		if (type == 1) if (Game1Var.rabidityLvl >= level)
 		{
-			float newThing = Mathf.Lerp(renderer.material.color.a, 1, 0.1f);
+			float newAlpha = Mathf.Lerp(renderer.material.color.a, 1, 0.1f);
 			Color newColor = renderer.material.color;
-			newColor.a = newThing;
+			newColor.a = newAlpha;
 			renderer.material.color = newColor;
 		}
 		if (type == 2) if (Game1Var.virilityLvl >= level)
 		{
-			float newThing2 = Mathf.Lerp(renderer.material.color.a, 1, 0.1f);
+			float newAlpha2 = Mathf.Lerp(renderer.material.color.a, 1, 0.1f);
 			Color newColor2 = renderer.material.color;
-			newColor2.a = newThing2;
+			newColor2.a = newAlpha2;
 			renderer.material.color = newColor2;
 		}
 		if (type == 3) if (Game1Var.rushLvl >= level)
 		{
-			float newThing3 = Mathf.Lerp(renderer.material.color.a, 1, 0.1f);
+			float newAlpha3 = Mathf.Lerp(renderer.material.color.a, 1, 0.1f);
 			Color newColor3 = renderer.material.color;
-			newColor3.a = newThing3;
+			newColor3.a = newAlpha3;
 			renderer.material.color = newColor3;
 		}
 	}

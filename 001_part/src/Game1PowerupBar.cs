@@ -47,20 +47,19 @@ public class Game1PowerupBar : MonoBehaviour
 			float size = 25 * gauge / 10;
 			transform.localScale = new Vector3(transform.localScale.x, transform.localScale.y, size);
 			// Label fades in at 3.3% per frame while active and out at 2% per frame after.
-			float newThing1 = Mathf.Lerp(text.GetComponent<TextMesh>().renderer.material.color.a, 1, 0.033f);
+			float newAlpha1 = Mathf.Lerp(text.GetComponent<TextMesh>().renderer.material.color.a, 1, 0.033f);
 			Color newColor1 = text.GetComponent<TextMesh>().renderer.material.color;
-			newColor1.a = newThing1;
+			newColor1.a = newAlpha1;
 			text.GetComponent<TextMesh>().renderer.material.color = newColor1;
 			// screen overlay dinguses
 			GameObject.Find("Main Camera/Camera GUI").GetComponent<ScreenOverlay>().intensity = gauge / 10 + 0.2f;
 		}
 		else
 		{
-			int size2 = 0;
-			transform.localScale = new Vector3(transform.localScale.x, transform.localScale.y, size2);
-			float newThing2 = Mathf.Lerp(text.GetComponent<TextMesh>().renderer.material.color.a, 0, 0.02f);
+			transform.localScale = new Vector3(transform.localScale.x, transform.localScale.y, 0);
+			float newAlpha2 = Mathf.Lerp(text.GetComponent<TextMesh>().renderer.material.color.a, 0, 0.02f);
 			Color newColor2 = text.GetComponent<TextMesh>().renderer.material.color;
-			newColor2.a = newThing2;
+			newColor2.a = newAlpha2;
 			text.GetComponent<TextMesh>().renderer.material.color = newColor2;
 			// screen overlay dinguses
 			GameObject.Find("Main Camera/Camera GUI").GetComponent<ScreenOverlay>().intensity = Mathf.Lerp(GameObject.Find("Main Camera/Camera GUI").GetComponent<ScreenOverlay>().intensity, 0, 0.1f);
