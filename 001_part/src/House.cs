@@ -156,7 +156,7 @@ public class House : MonoBehaviour
 		population = (int) Mathf.Round(populationFloat);
 		if (!titan)
 		{
-			float ratio = default(float);
+			float ratio;
 			if ((population > 0))
 			{
 				// Emission and colour scale with population; the ratio reaches 1 at 100 and Lerp
@@ -224,7 +224,7 @@ public class House : MonoBehaviour
 		}
 		else
 		{
-			float ratio = default(float);
+			float ratio;
 			if (!activated)
 			{
 				part.active = false;
@@ -272,12 +272,11 @@ public class House : MonoBehaviour
 				float aoeDamage = 3.75f * upgradesList[7].level + 5.25f;
 				
 				Collider[] hitColliders = Physics.OverlapSphere (transform.position, 5f);
-				int i = 0; int cnt = hitColliders.Length; while (i < cnt) {
+				for (int i = 0; i < hitColliders.Length; i++) {
 					if (hitColliders [i].collider.gameObject.tag == "House") {
 						House houseScript = (House) hitColliders [i].collider.gameObject.GetComponent ("House");
 						houseScript.health -= aoeDamage * Time.deltaTime;
 					}
-					++i;
 				}
 				if (population > 1 && Game1Var.totalPop < 1000) {
 					Grow ();

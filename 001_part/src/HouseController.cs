@@ -44,7 +44,7 @@ public class HouseController : MonoBehaviour
 		float distance = (Game1Var.distanceTravelled / 250);
 		float rate = 0;
 		totalRate = 0;
-		int i = 0; int cnt = houseTypeList.Length; while (i < cnt) {
+		for (int i = 0; i < houseTypeList.Length; i++) {
 			// Weight = co1*d*d + co2*d + co3, clamped at 0.
 			houseTypeList[i].rate = houseTypeList[i].co1 * distance * distance + houseTypeList[i].co2 * distance + houseTypeList[i].co3;
 			if ((houseTypeList[i].rate < 0))
@@ -56,7 +56,6 @@ public class HouseController : MonoBehaviour
 			rate = totalRate;
 			totalRate += houseTypeList[i].rate;
 			houseTypeList[i].rate += rate;
-			++i;
 		}
 	}
 	

@@ -15,12 +15,8 @@ public class HouseGenerator : MonoBehaviour
 	{
 		float xPos = -xBound;
 		float yPos = -yBound;
-		int i = 0; while (i < 15) {
-			Vector3 tempV = default(Vector3);
-			tempV.x = xPos;
-			tempV.y = yPos;
-			tempV.z = 0;
-			locations.Add(tempV);
+		for (int i = 0; i < 15; i++) {
+			locations.Add(new Vector3(xPos, yPos, 0));
 			xPos += (xBound / 2);
 			// The 0.1 margin keeps the edge column at 12 despite float error.
 			if ((xPos > (xBound + 0.1f)))
@@ -28,7 +24,6 @@ public class HouseGenerator : MonoBehaviour
 				xPos = -xBound;
 				yPos += (yBound / 2);
 			}
-			++i;
 		}
 	}
 	
@@ -51,22 +46,19 @@ public class HouseGenerator : MonoBehaviour
 		// count stays below 15.
 		int rand = UnityEngine.Random.Range(4, 7);
 		List<Vector3> usedPositions = new List<Vector3> ();
-		int i = 0; while (i < rand) {
-			Vector3 newPos = default(Vector3);
-			bool flag = default(bool);
-			flag = false;
-			newPos = new Vector3(1, 1, 1);
-			while (!flag) {
+		for (int i = 0; i < rand; i++) {
+			Vector3 newPos = new Vector3(1, 1, 1);
+			bool found = false;
+			while (!found) {
 				newPos = locations[UnityEngine.Random.Range(0, 15)];
 				if (!usedPositions.Contains(newPos))
 				{
 					usedPositions.Add(newPos);
-					flag = true;
+					found = true;
 				}
 			}
 			// Jitter is up to 0.5 in x and 1 in y, smaller than the cell spacing.
 			UnityEngine.Object.Instantiate(Game1Var.prefabHouse, newPos + transform.position + new Vector3((UnityEngine.Random.value - 0.5f) * 1, (UnityEngine.Random.value - 0.5f) * 2, 0), transform.rotation);
-			++i;
 		}
 	}
 	

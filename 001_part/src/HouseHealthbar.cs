@@ -3,12 +3,12 @@ using UnityEngine;
 [Serializable]
 public class HouseHealthbar : MonoBehaviour
 {
-	public float health = default(float);
-	public float maxHealth = default(float);
-	public Material color1 = default(Material);
-	public Material color2 = default(Material);
-	public Material color3 = default(Material);
-	public Material color4 = default(Material);
+	public float health;
+	public float maxHealth;
+	public Material color1;
+	public Material color2;
+	public Material color3;
+	public Material color4;
 	
 	/// <summary>
 	/// Records starting health as maxHealth; titans have no bar.

@@ -3,11 +3,11 @@ using UnityEngine;
 [Serializable]
 public class HouseHealthbarBase : MonoBehaviour
 {
-	public float health = default(float);
-	public Material color1 = default(Material);
-	public Material color2 = default(Material);
-	public Material color3 = default(Material);
-	public Material color4 = default(Material);
+	public float health;
+	public Material color1;
+	public Material color2;
+	public Material color3;
+	public Material color4;
 	
 	public virtual void Start()
 	{

@@ -3,7 +3,7 @@ using UnityEngine;
 [Serializable]
 public class MoneyController : MonoBehaviour
 {
-	public GameObject moneyText = default(GameObject);
+	public GameObject moneyText;
 	
 	public virtual void Start()
 	{
