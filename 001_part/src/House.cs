@@ -110,11 +110,11 @@ public class House : MonoBehaviour
 			int rand = UnityEngine.Random.Range(1, 4);
 			titanType = rand;
 			breedRate = 1;
-			if ((rand == 1))
+			if (rand == 1)
 			{
 				// A maxed stat removes the titan; Destroy takes effect at end of frame, so the
 				// lines below still run this frame.
-				if ((Game1Var.rabidityLvl >= 5))
+				if (Game1Var.rabidityLvl >= 5)
 				{
 					UnityEngine.Object.Destroy(gameObject);
 				}
@@ -126,9 +126,9 @@ public class House : MonoBehaviour
 				// entries, so the level must stay at or below 5.
 				titanRequire = sacArray[Game1Var.rabidityLvl];
 			}
-			if ((rand == 2))
+			if (rand == 2)
 			{
-				if ((Game1Var.virilityLvl >= 5))
+				if (Game1Var.virilityLvl >= 5)
 				{
 					UnityEngine.Object.Destroy(gameObject);
 				}
@@ -138,9 +138,9 @@ public class House : MonoBehaviour
 				part.transform.parent = transform;
 				titanRequire = sacArray[Game1Var.virilityLvl];
 			}
-			if ((rand == 3))
+			if (rand == 3)
 			{
-				if ((Game1Var.rushLvl >= 5))
+				if (Game1Var.rushLvl >= 5)
 				{
 					UnityEngine.Object.Destroy(gameObject);
 				}
@@ -157,7 +157,7 @@ public class House : MonoBehaviour
 		if (!titan)
 		{
 			float ratio;
-			if ((population > 0))
+			if (population > 0)
 			{
 				// Emission and colour scale with population; the ratio reaches 1 at 100 and Lerp
 				// clamps beyond.
@@ -170,7 +170,7 @@ public class House : MonoBehaviour
 			{
 				// Negative population marks an occupation by the other side; the colour reaches
 				// the second at -10.
-				if ((population < 0))
+				if (population < 0)
 				{
 					part.particleSystem.emissionRate = 0;
 					ratio = (-0.1f * population);

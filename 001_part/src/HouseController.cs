@@ -47,7 +47,7 @@ public class HouseController : MonoBehaviour
 		for (int i = 0; i < houseTypeList.Length; i++) {
 			// Weight = co1*d*d + co2*d + co3, clamped at 0.
 			houseTypeList[i].rate = houseTypeList[i].co1 * distance * distance + houseTypeList[i].co2 * distance + houseTypeList[i].co3;
-			if ((houseTypeList[i].rate < 0))
+			if (houseTypeList[i].rate < 0)
 			{
 				houseTypeList[i].rate = 0;
 			}
@@ -70,7 +70,7 @@ public class HouseController : MonoBehaviour
 			odds = (0.25f * upgradesList[13].level) + 1;
 		}
 		// Base chance 4.5 percent, e.g. level 4 gives 2 * 0.045 = 9 percent.
-		if ((UnityEngine.Random.value < (odds * 0.045f)))
+		if (UnityEngine.Random.value < odds * 0.045f)
 		{
 			houseType = houseTypeList[i + 4];
 		}

@@ -19,7 +19,7 @@ public class HouseGenerator : MonoBehaviour
 			locations.Add(new Vector3(xPos, yPos, 0));
 			xPos += (xBound / 2);
 			// The 0.1 margin keeps the edge column at 12 despite float error.
-			if ((xPos > (xBound + 0.1f)))
+			if (xPos > xBound + 0.1f)
 			{
 				xPos = -xBound;
 				yPos += (yBound / 2);

@@ -35,7 +35,7 @@ public class HouseHealthbar : MonoBehaviour
 			}
 			float ratio = (mod / 100);
 			// Negative health shows an empty bar instead of a reversed one.
-			if ((ratio < 0))
+			if (ratio < 0)
 			{
 				ratio = 0;
 			}
