@@ -47,8 +47,7 @@ public class Hazard : MonoBehaviour
 	{
 		if (collider.gameObject.tag == "Rabbit")
 		{
-			var r = null as Rabbit;
-			r = collider.gameObject.GetComponent("Rabbit") as Rabbit;
+			var r = collider.gameObject.GetComponent("Rabbit") as Rabbit;
 			
 			// modCC scales how much of the slow applies. Example: slow 0.5, modCC 0.4 gives 0.5 +
 			// 0.5*0.6 = 0.8 speed.
@@ -76,8 +75,7 @@ public class Hazard : MonoBehaviour
 	{
 		if (collider.gameObject.tag == "Rabbit")
 		{
-			var r = null as Rabbit;
-			r = collider.gameObject.GetComponent("Rabbit") as Rabbit;
+			var r = collider.gameObject.GetComponent("Rabbit") as Rabbit;
 			
 			// Leaving the hazard restores full speed.
 			r.speedCC = 1;

@@ -107,11 +107,9 @@ public class HazardController : MonoBehaviour
 			// Each hazard is jittered up to 2.5 units from its cell and turned 45 degrees.
 			var h = Instantiate(Game1Var.prefabHazard, l + transform.position + new Vector3((Random.value-0.5f)*5, (Random.value-0.5f)*5, 0), Quaternion.Euler(0,0,45)) as GameObject;
 			
-			var hz = null as Hazard;
-			hz = h.GetComponent("Hazard") as Hazard;
+			var hz = h.GetComponent("Hazard") as Hazard;
 		
-			var ht = null as HazardType;
-			ht = SetHazardType();
+			var ht = SetHazardType();
 			
 			hz.slow = ht.slow;
 			hz.damage = ht.damage;
@@ -148,7 +146,6 @@ public class HazardController : MonoBehaviour
 	
 	public virtual HazardType SetHazardType()
 	{
-		var h = null as HazardType;
 		var i = 0;
 		
 		// Weighted pick: the first type whose cumulative rate reaches c. Example: totals 2, 5 with
@@ -160,9 +157,7 @@ public class HazardController : MonoBehaviour
 			i++;
 		}
 		
-		h = hazardList[i];
-		
-		return h;
+		return hazardList[i];
 	}
 	
 	public virtual void Main()

@@ -30,11 +30,11 @@ public class Hotrods : MonoBehaviour
 		renderer.material.color = c;
 		
 		var x = Mathf.Lerp(2, 5, 1 - (timer / 0.66f));
-		var y = Mathf.Lerp(2, 5, 1 - (timer / 0.66f));
+		var z = Mathf.Lerp(2, 5, 1 - (timer / 0.66f));
 		
 		var s = transform.localScale;
 		s.x = x;
-		s.z = y;
+		s.z = z;
 		transform.localScale = s;
 	}
 	

@@ -12,8 +12,8 @@ public class MarkSmall : MonoBehaviour {
 	}
 	
 	public virtual void Change(){
-		renderer.material.color = ((Transform) transform.parent).renderer.material.color;
-		renderer.material.mainTexture = ((Transform) transform.parent).renderer.material.mainTexture;
+		renderer.material.color = transform.parent.renderer.material.color;
+		renderer.material.mainTexture = transform.parent.renderer.material.mainTexture;
 	}
 	
 	  public virtual void Main() {

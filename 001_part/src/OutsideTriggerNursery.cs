@@ -19,7 +19,7 @@ public class OutsideTriggerNursery : MonoBehaviour {
     public virtual void OnTriggerEnter(Collider collider) {
 	
 		// Latches on the first player entry. The camera sound plays only when second is false.
-		if(((Component) collider).gameObject.tag == "Player" && trigger==false){
+		if(collider.gameObject.tag == "Player" && trigger==false){
 			
 			if(!second){
 				Camera.main.audio.Play();

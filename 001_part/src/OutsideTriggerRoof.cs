@@ -16,7 +16,7 @@ public class OutsideTriggerRoof : MonoBehaviour {
 	
 		// Runs once: starts the wind, switches the lights to outside mode, detaches School Roof
 		// from its parent, then hides the corridor.
-		if(((Component) collider).gameObject.tag == "Player" && trigger==false){
+		if(collider.gameObject.tag == "Player" && trigger==false){
 			trigger=true;
 			
 			GameObject.Find("Wind").audio.Play();
