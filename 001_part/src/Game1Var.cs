@@ -174,7 +174,6 @@ public class Game1Var : MonoBehaviour
 	
 	public virtual void SetHover()
 	{
-		var houses = new GameObject[] {};
 		GameObject closest = null;
 		// Squared distance limit: 100 bounds the search, but only houses within 20 (about 4.5
 		// units) become the hover.
@@ -189,7 +188,7 @@ public class Game1Var : MonoBehaviour
 		if (Physics.Raycast(ray, out hit))
 			mousePos = hit.point;
 		
-		houses = GameObject.FindGameObjectsWithTag("House");
+		var houses = GameObject.FindGameObjectsWithTag("House");
 		foreach(var house in houses)
 		{
 			// Squared distance in the x/y plane only; z is ignored. Example: offsets 3 and 2 give
@@ -212,9 +211,7 @@ public class Game1Var : MonoBehaviour
 	public virtual void RabbitCount()
 	{
 		internalPop = 0;
-		GameObject[] houses = new GameObject[] {};
-
-		houses = GameObject.FindGameObjectsWithTag("House");
+		GameObject[] houses = GameObject.FindGameObjectsWithTag("House");
 		foreach(var house in houses)
 		{
 			var h = house.GetComponent(typeof(House)) as House;

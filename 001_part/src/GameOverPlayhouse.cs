@@ -67,13 +67,10 @@ public class GameOverPlayhouse : MonoBehaviour
 
     public virtual void GameOver2()
     {
-        CameraFade    fade;
-        ScreenOverlay overlay;
-
-        fade       =  (CameraFade)Camera.main.GetComponent(typeof(CameraFade));
-        fade.fadeOutTexture = deathTexture[UnityEngine.Random.Range(0, 3)];
-        overlay    =  (ScreenOverlay)Camera.main.GetComponent(typeof(ScreenOverlay));
-        overlay.texture = ((CameraFade)Camera.main.GetComponent(typeof(CameraFade))).fadeOutTexture;
+        CameraFade fade = (CameraFade)Camera.main.GetComponent(typeof(CameraFade));
+        fade.fadeOutTexture = deathTexture[UnityEngine.Random.Range(0, deathTexture.Length)];
+        ScreenOverlay overlay = (ScreenOverlay)Camera.main.GetComponent(typeof(ScreenOverlay));
+        overlay.texture = fade.fadeOutTexture;
 
         dead2 = true;
     }
